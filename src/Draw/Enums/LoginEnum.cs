@@ -6,7 +6,7 @@ namespace lanriTor.Word.AddIn.Draw.Enums
     /// In ReponseCodeEnum several names share a value: 401, 403 and 404 each appear twice.
     /// Converting such a number back to a name can give either member.
     /// </summary>
-    public static class LoginEnum
+    public static partial class LoginEnum
     {
         /// <summary>
         /// 响应代码规则
@@ -73,7 +73,19 @@ namespace lanriTor.Word.AddIn.Draw.Enums
             /// <summary>
             /// 签名校验失败
             /// </summary>
-            FAILURE_SIGN = 600
+            FAILURE_SIGN = 600,
+            /// <summary>
+            /// 未登录(无Token)
+            /// </summary>
+            NO_TOKEN = 4011,
+            /// <summary>
+            /// 签名过期
+            /// </summary>
+            SIGN_EXP = 4012,
+            /// <summary>
+            /// 其他(重复登录)
+            /// </summary>
+            ElSE = 4013,
 
         }
         /// <summary>
@@ -84,6 +96,7 @@ namespace lanriTor.Word.AddIn.Draw.Enums
             /// <summary>
             /// 请求成功
             /// </summary>
+            [System.ComponentModel.Description("SUCCESS")]
             SUCCESS = 100,
             /// <summary>
             /// 请求异常
@@ -136,7 +149,10 @@ namespace lanriTor.Word.AddIn.Draw.Enums
             /// <summary>
             /// 签名校验失败
             /// </summary>
-            FAILURE_SIGN = 600
+            FAILURE_SIGN = 600,
+            [System.ComponentModel.Description("NO_TOKEN")] NO_TOKEN = 2,
+            [System.ComponentModel.Description("SIGN_EXP")] SIGN_EXP = 3,
+            [System.ComponentModel.Description("ElSE")] ElSE = 4,
         }
         /// <summary>
         /// Type of the JSON "code" field in ResultResponseBase. Json.NET reads any integer into it,
@@ -182,7 +198,12 @@ namespace lanriTor.Word.AddIn.Draw.Enums
             /// <summary>
             /// 访客账户
             /// </summary>
-            Visitor=403
+            Visitor=403,
+            Error = 200,  //错误
+            NoFound = 400,  //NoFound
+            Unauthorized = 500,  //授权错误
+            Expired = 600,  //过期
+            WrongID = 700,
 
         }
 
@@ -212,7 +233,8 @@ namespace lanriTor.Word.AddIn.Draw.Enums
             [System.ComponentModel.Description("Cloud产品")]
             ClOUD = 100000000,
             [System.ComponentModel.Description("企业产品")]
-            ENTERPRISE
+            ENTERPRISE,
+            [System.ComponentModel.Description("LOCAL")] LOCAL = 2,
         }
 
     }

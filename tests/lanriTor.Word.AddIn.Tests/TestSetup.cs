@@ -1,0 +1,26 @@
+using lanriTor.Word.AddIn.Draw.Utility;
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
+}
+
+namespace lanriTor.Word.AddIn.Tests
+{
+    internal static class TestSetup
+    {
+        /// <summary>
+        /// xunit's test AppDomain has a base folder without the trailing separator that Word's has,
+        /// so the settings path is set as the add-in would see it.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void Init()
+        {
+            CommonConfig.filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appsettings.json");
+        }
+    }
+}
