@@ -8,6 +8,20 @@ namespace lanriTor.Word.AddIn
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup StructureGroup;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup ExternalGroup;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup SystemGroup;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ImpoertFileButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ExportFileButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton PrintScreenButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton StructuralDrawButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonMenu SwitchDisplayMenu;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton PropertyCalculationButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton NameConvertStructureButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ImageConvertStructureButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton ElNButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton CMSButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton loginButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton InstructionsButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton AboutUSButton;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton CheckUpdatesButton;
 
         public DrawCustomRibbon()
             : base(Globals.Factory.GetRibbonFactory())
