@@ -3,6 +3,8 @@ using System;
 using System.IO;
 using System.Runtime.CompilerServices;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace System.Runtime.CompilerServices
 {
     [AttributeUsage(AttributeTargets.Method, Inherited = false)]
