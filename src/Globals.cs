@@ -15,6 +15,11 @@ namespace lanriTor.Word.AddIn
         private static List<FunctionalGroup> functionalGroupsList;
 
         /// <summary>
+        /// The add-in, set when the host creates it.
+        /// </summary>
+        internal static DrawAddIn DrawAddIn { get; set; }
+
+        /// <summary>
         /// Elements, loaded once from the embedded PeriodicTable.json.
         /// </summary>
         internal static PeriodicTable PeriodicTable => periodicTable ??=

@@ -1,0 +1,75 @@
+using lanriTor.Word.AddIn.Draw.Utility;
+using System;
+using System.Windows.Forms;
+
+namespace lanriTor.Word.AddIn.UI.Structure
+{
+    /// <summary>
+    /// 结构式绘制（模态）：在绘图页面绘制或编辑结构式，确定后插入文档
+    /// </summary>
+    public partial class StructureDrawForm : Form
+    {
+        /// <summary>
+        /// 绑定的molfile（已转义）；为空且选中结构式时编辑该结构式
+        /// </summary>
+        public string BindDrawData { get; set; }
+
+        /// <summary>
+        /// 结构式来自的选中名称
+        /// </summary>
+        public string NameSelected { get; set; }
+
+        /// <summary>
+        /// 结构式来自选中的图片，确定后替换该图片
+        /// </summary>
+        public bool ImageSelected { get; set; }
+
+        public StructureDrawForm()
+        {
+            InitializeComponent();
+        }
+
+        private async void StructureDrawForm_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                nameLabel.Text = string.IsNullOrWhiteSpace(NameSelected) ? string.Empty : $"名称：{NameSelected}";
+                if (string.IsNullOrWhiteSpace(BindDrawData))
+                {
+                    var control = Globals.DrawAddIn.Application.Selection.Range.ParentContentControl;
+                    if (control != null)
+                    {
+                        BindDrawData = HandleStrHelper.AddScape(ContentControlHelper.GetMofile(control.Tag));
+                    }
+                }
+                await StructureDrawHelper.OpenDrawPageAsync(webView, BindDrawData);
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
+            }
+        }
+
+        private async void comfirmButton_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (await StructureDrawHelper.ConfirmAsync(webView, ImageSelected, false) != null)
+                {
+                    DialogResult = DialogResult.OK;
+                    Close();
+                }
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
+            }
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+    }
+}
