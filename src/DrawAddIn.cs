@@ -9,6 +9,20 @@ namespace lanriTor.Word.AddIn
     /// </summary>
     public partial class DrawAddIn
     {
+        private static DrawCustomRibbon globalRibbon;
+
+        /// <summary>
+        /// Raised with true when Word shuts down.
+        /// </summary>
+        public static event Action<bool> wordShutUpEvent;
+
+        /// <summary>
+        ///     登记功能区（加载时调用）
+        /// </summary>
+        public static void SetGlobalRibbon(DrawCustomRibbon ribbon)
+        {
+            globalRibbon = ribbon;
+        }
         /// <summary>
         /// Word 的版本年份：15.0 为 2013，16.0 为 2016，其余为 0
         /// </summary>
@@ -41,6 +55,14 @@ namespace lanriTor.Word.AddIn
             {
                 LogHelper.WriteErrorLog("error", exception);
             }
+        }
+
+        /// <summary>
+        ///     关闭：通知功能区
+        /// </summary>
+        private void DrawAddIn_Shutdown(object sender, EventArgs e)
+        {
+            wordShutUpEvent?.Invoke(true);
         }
     }
 }

@@ -1,5 +1,6 @@
 namespace lanriTor.Word.AddIn
 {
+    using lanriTor.Word.AddIn.Draw.AddInHelper;
     using lanriTor.Word.AddIn.Draw.Enums;
     using lanriTor.Word.AddIn.Draw.Model;
     using lanriTor.Word.AddIn.Draw.Service;
@@ -14,6 +15,7 @@ namespace lanriTor.Word.AddIn
     using Newtonsoft.Json;
     using System;
     using System.Drawing;
+    using System.Text.RegularExpressions;
     using System.Threading;
     using System.Windows.Forms;
     using Timer = System.Timers.Timer;
@@ -194,6 +196,43 @@ namespace lanriTor.Word.AddIn
         }
 
         /// <summary>
+        ///     文件导出
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void ExportFileButton_Click(object sender, RibbonControlEventArgs e)
+        {
+            try
+            {
+                // The selected structure's molfile comes from its content control's tag.
+                var control = Globals.DrawAddIn.Application.Selection.Range?.ParentContentControl;
+                var mofile = ContentControlHelper.GetMofile(control?.Tag);
+                if (string.IsNullOrWhiteSpace(mofile))
+                {
+                    MessageBox.Show("请选择一个结构式!", @"提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
+                var fileDialog = new SaveFileDialog()
+                {
+                    Filter = "molfile (*.mol)|*.mol|smiles (*.smi)|*.smi"
+                };
+                if (fileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    // ".smi" is written as SMILES; any other name gets the molfile.
+                    var text = Path.GetExtension(fileDialog.FileName).ToLower() == ".smi"
+                        ? new DrawBaseService().ConvertMolFileToSmiles(mofile)
+                        : mofile;
+                    File.WriteAllText(fileDialog.FileName, text);
+                }
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
+            }
+        }
+
+        /// <summary>
         ///     截图识别
         /// </summary>
         /// <param name="sender"></param>
@@ -334,6 +373,124 @@ namespace lanriTor.Word.AddIn
             if (result)
             {
                 this.SwitchDisplay(sender, e);
+            }
+        }
+
+        /// <summary>
+        ///     切换显示：所选结构式的名称、分子式复选框
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void SwitchDisplay(object sender, RibbonControlEventArgs e)
+        {
+            try
+            {
+                this.SwitchDisplayMenu.Items.Clear();
+                var control = Globals.DrawAddIn.Application.Selection.Range?.ParentContentControl;
+                if (string.IsNullOrWhiteSpace(ContentControlHelper.GetMofile(control?.Tag)))
+                {
+                    MessageBox.Show("请选择一个结构式!", @"提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
+                // Each box carries the structure's control ID, so its click finds the structure
+                // again even after the selection has moved.
+                var nameCheckBox = this.Factory.CreateRibbonCheckBox();
+                nameCheckBox.Name = "DisplayCheckBox";
+                nameCheckBox.Label = "显示名称";
+                nameCheckBox.Checked = ContentControlHelper.GetEnChecked(control.Tag);
+                nameCheckBox.Tag = control.ID;
+                nameCheckBox.Click += this.DisplayCheckBox_Click;
+
+                var formulaCheckBox = this.Factory.CreateRibbonCheckBox();
+                formulaCheckBox.Name = "DisplayMenuCheckBox";
+                formulaCheckBox.Label = "显示分子式";
+                formulaCheckBox.Checked = ContentControlHelper.GetChemChecked(control.Tag);
+                formulaCheckBox.Tag = control.ID;
+                formulaCheckBox.Click += this.DisplayMenuCheckBox_Click;
+
+                this.SwitchDisplayMenu.Items.Add(nameCheckBox);
+                this.SwitchDisplayMenu.Items.Add(formulaCheckBox);
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
+            }
+        }
+
+        /// <summary>
+        ///     显示/隐藏结构式下的名称（DisplayCheckBox）或分子式，并记入标签
+        /// </summary>
+        private void CheckBox_Click(object sender, RibbonControlEventArgs e)
+        {
+            try
+            {
+                var checkBox = (RibbonCheckBox)sender;
+                var application = Globals.DrawAddIn.Application;
+                var control = ChemistryHelper.GetContentControl(application.ActiveDocument, checkBox.Tag as string);
+                if (control == null)
+                {
+                    return;
+                }
+
+                control.Tag = checkBox.Name == "DisplayCheckBox"
+                    ? ContentControlHelper.SetEnCheckbox(control.Tag, checkBox.Checked)
+                    : ContentControlHelper.SetChemCheckbox(control.Tag, checkBox.Checked);
+                ChemistryHelper.UpdateStructureLines(application, control);
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
+            }
+        }
+
+        /// <summary>
+        ///     性质计算：所选结构式，或所选名称的结构式
+        /// </summary>
+        public void PropCalc()
+        {
+            try
+            {
+                var control = Globals.DrawAddIn.Application.Selection.Range?.ParentContentControl;
+                var mofile = ContentControlHelper.GetMofile(control?.Tag);
+                var nameSelected = string.Empty;
+                if (string.IsNullOrWhiteSpace(mofile))
+                {
+                    // GetNameMofile hands back the molfile escaped for the drawing page.
+                    var nameMofile = this.GetNameMofile();
+                    nameSelected = nameMofile.NameSelected;
+                    mofile = string.IsNullOrWhiteSpace(nameMofile.Mofile) ? string.Empty : Regex.Unescape(nameMofile.Mofile);
+                }
+                if (string.IsNullOrWhiteSpace(mofile))
+                {
+                    // An unreadable name has had its message from GetNameMofile.
+                    if (string.IsNullOrWhiteSpace(nameSelected))
+                    {
+                        MessageBox.Show("请选择一个结构式或名称!", @"提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    return;
+                }
+
+                var calculate = new DrawBaseService().Calculate(new CalculateDto { MolFile = mofile });
+                var names = ChemistryHelper.GetStructureName(mofile);
+                var form = new PropertyCalculationForm(new PropertyCalculationBindData
+                {
+                    CnName = names?.ChineseName,
+                    EnName = string.IsNullOrWhiteSpace(names?.Name) ? nameSelected : names.Name,
+                    ChemicalFormula = calculate.MF,
+                    ChemicalFormulaNum = calculate.MW.ToString("F2"),
+                    MolecularNum = calculate.mostAbundantMass.ToString("F4"),
+                    ClogP = calculate.estimateClogP.ToString("F2"),
+                    tPSA = calculate.estimateTPSA.ToString("F2"),
+                    HReceptorNum = calculate.estimateHBA.ToString(),
+                    HDonorNum = calculate.estimateHBD.ToString(),
+                    ChiralNeutralNum = calculate.possibleStereoCenters.ToString(),
+                });
+                form.ShowDialog();
+            }
+            catch (Exception exception)
+            {
+                LogHelper.WriteErrorLog("error", exception);
             }
         }
 
@@ -608,12 +765,7 @@ namespace lanriTor.Word.AddIn
                 {
                     //获取ELN数据
                     var elnData = this.GetElnData();
-                    var elnForm = new ELNForm()
-                    {
-                        initElnData = elnData,
-                    };
-
-                    elnForm.ShowDialog();
+                    this.HandleLoginSuccessCallBack(elnData.ReponseCode, DrawEnum.DrawModule.ElN, elnData);
                 }
             }
             catch (Exception exception)
@@ -666,11 +818,7 @@ namespace lanriTor.Word.AddIn
                 {
                     //获取CMS数据
                     var cmsData = this.GetCmsData();
-                    var form = new CMSForm
-                    {
-                        initCmsData = cmsData,
-                    };
-                    form.ShowDialog();
+                    this.HandleLoginSuccessCallBack(cmsData.ReponseCode, DrawEnum.DrawModule.CMS, cmsData);
                 }
             }
             catch (Exception exception)

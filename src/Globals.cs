@@ -20,6 +20,11 @@ namespace lanriTor.Word.AddIn
         internal static DrawAddIn DrawAddIn { get; set; }
 
         /// <summary>
+        /// The factory VSTO hands the add-in (ribbon controls come from it).
+        /// </summary>
+        internal static Microsoft.Office.Tools.Word.ApplicationFactory Factory { get; set; }
+
+        /// <summary>
         /// Elements, loaded once from the embedded PeriodicTable.json.
         /// </summary>
         internal static PeriodicTable PeriodicTable => periodicTable ??=

@@ -1,3 +1,4 @@
+using lanriTor.Word.AddIn.Draw.AddInHelper;
 using lanriTor.Word.AddIn.Draw.Model;
 using lanriTor.Word.AddIn.Draw.Utility;
 using Microsoft.Office.Interop.Word;
@@ -69,6 +70,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
                 {
                     document.InlineShapes.AddPicture(fileName, Range: control.Range);
                     control.Tag = ContentControlHelper.SetGuidMofile(control.Tag, string.Empty, model.Mofile);
+                    ChemistryHelper.UpdateStructureLines(application, control);
                     return control;
                 }
 
@@ -91,6 +93,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
                 document.InlineShapes.AddPicture(fileName, Range: control.Range);
                 var tag = ContentControlHelper.SetGuidMofile(string.Empty, Guid.NewGuid().ToString(), model.Mofile);
                 control.Tag = ContentControlHelper.SetChemCheckbox(tag, chemChecked);
+                ChemistryHelper.UpdateStructureLines(application, control);
                 return control;
             }
             finally
