@@ -125,7 +125,7 @@ namespace Microsoft.Web.WebView2.Core
             try
             {
                 File.WriteAllText(molPath, molfile);
-                using (var process = Process.Start(new ProcessStartInfo("indigo-depict", $"\"{molPath}\" \"{pngPath}\" -w 300 -h 200")
+                using (var process = Process.Start(new ProcessStartInfo("indigo-depict", $"\"{molPath}\" \"{pngPath}\" -w 300 -h 200 -bgcolor 255 255 255")
                 {
                     UseShellExecute = false,
                     CreateNoWindow = true,
