@@ -62,7 +62,7 @@ namespace WordHost
             addPicture.Click += (sender, e) => AddPicture();
             bottom.Controls.AddRange(new Control[] { paragraphBox, addParagraph, addPicture });
 
-            documentList.MeasureItem += (sender, e) => e.ItemHeight = ((Item)documentList.Items[e.Index]).Picture != null ? 130 : 24;
+            documentList.MeasureItem += (sender, e) => e.ItemHeight = Math.Min(((Item)documentList.Items[e.Index]).Picture?.Height + 10 ?? 24, 255);
             documentList.DrawItem += DrawDocumentItem;
             documentList.SelectedIndexChanged += (sender, e) => (documentList.SelectedItem as Item)?.Selects.Select();
 
@@ -157,10 +157,11 @@ namespace WordHost
             var x = e.Bounds.X + 4;
             if (item.Picture != null)
             {
-                var scale = Math.Min(1.0, 120.0 / item.Picture.Height);
+                var scale = Math.Min(1.0, 245.0 / item.Picture.Height);
                 var width = (int)(item.Picture.Width * scale);
-                e.Graphics.FillRectangle(Brushes.White, x, e.Bounds.Y + 5, width, 120);
-                e.Graphics.DrawImage(item.Picture, x, e.Bounds.Y + 5, width, (int)(item.Picture.Height * scale));
+                var height = (int)(item.Picture.Height * scale);
+                e.Graphics.FillRectangle(Brushes.White, x, e.Bounds.Y + 5, width, height);
+                e.Graphics.DrawImage(item.Picture, x, e.Bounds.Y + 5, width, height);
                 x += width + 8;
             }
             TextRenderer.DrawText(e.Graphics, item.Text, e.Font, new Point(x, e.Bounds.Y + 4), e.ForeColor);
