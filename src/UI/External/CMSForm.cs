@@ -97,8 +97,8 @@ namespace lanriTor.Word.AddIn.UI.External
         {
             try
             {
-                // The search reuses the pager's current page and size, so searching while on page
-                // 3 asks for page 3 of the new filter.
+                // A new search starts at the first page of the new filter.
+                pagination.Current = 1;
                 int pageIndex = pagination.Current;
                 int pageSize = pagination.PageSize;
 
