@@ -120,12 +120,13 @@ namespace Microsoft.Web.WebView2.Core
         /// <summary>PNG (base64) of the molfile by indigo-depict; empty when it cannot draw it.</summary>
         private static string Depict(string molfile)
         {
-            var molPath = Path.Combine(Path.GetTempPath(), $"{Guid.NewGuid()}.mol");
+            // indigo-depict reads a reaction only from a .rxn file.
+            var molPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + (molfile.TrimStart().StartsWith("$RXN") ? ".rxn" : ".mol"));
             var pngPath = Path.ChangeExtension(molPath, ".png");
             try
             {
                 File.WriteAllText(molPath, molfile);
-                using (var process = Process.Start(new ProcessStartInfo("indigo-depict", $"\"{molPath}\" \"{pngPath}\" -w 300 -h 200 -bgcolor 255 255 255")
+                using (var process = Process.Start(new ProcessStartInfo("indigo-depict", $"\"{molPath}\" \"{pngPath}\" -bond 40 -margins 20 20 -bgcolor 255 255 255")
                 {
                     UseShellExecute = false,
                     CreateNoWindow = true,
