@@ -56,13 +56,16 @@ namespace lanriTor.Word.AddIn.Tests
         {
             var old = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            var handled = new HashSet<Form>();
+            // Windows of earlier tests are not answered.
+            var seen = new HashSet<Form>(System.Windows.Forms.Application.OpenForms.Cast<Form>());
+            var handled = new HashSet<Form>(seen);
             var timer = new System.Windows.Forms.Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
+                // A window is answered from the tick after the one that first saw it shown.
                 foreach (var form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
                 {
-                    if (!handled.Contains(form) && answer(form)) handled.Add(form);
+                    if (!seen.Add(form) && !handled.Contains(form) && !form.IsDisposed && answer(form)) handled.Add(form);
                 }
             };
             timer.Start();
@@ -81,30 +84,44 @@ namespace lanriTor.Word.AddIn.Tests
             }
         }
 
+        /// <summary>
+        /// Clicks after the timer's tick has returned, so that a modal window the click opens
+        /// does not stop the timer.
+        /// </summary>
+        private static void Click(Button button) => button.BeginInvoke(new Action(button.PerformClick));
+
         private static bool LogIn(Form form)
         {
             if (form.Name != "LoginForm") return false;
             Find<Control>(form, "accountInput").Text = "demo";
             Find<Control>(form, "passwordInput").Text = "demo123";
-            Find<Button>(form, "loginButton").PerformClick();
+            Click(Find<Button>(form, "loginButton"));
             return true;
         }
 
         private static bool Confirm(Form form)
         {
             if (!(form is StructureDrawForm || form is BindStructureDrawForm)) return false;
-            Find<Button>(form, "comfirmButton").PerformClick();
+            Click(Find<Button>(form, "comfirmButton"));
             return true;
         }
 
         /// <summary>Mono's file dialogs: types the file name and presses Open/Save.</summary>
         private static Func<Form, bool> ChooseFile(string path) => form =>
         {
+            // Mono's dialog warns first when the folder it last used is gone; the warning goes.
+            if (form.GetType().Name == "MessageBoxForm")
+            {
+                form.Close();
+                return true;
+            }
+            if (System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.GetType().Name == "MessageBoxForm")) return false;
             var name = All(form).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             if (name == null || form.Name == "LoginForm") return false;
             name.Text = path;
-            All(form).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
-            return true;
+            Click(All(form).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open"));
+            // Answered again on each tick until it closes, as a warning may take the first press.
+            return false;
         };
 
         private void SelectText(string text)

@@ -23,6 +23,17 @@ namespace lanriTor.Word.AddIn.Tests
         internal static void Init()
         {
             CommonConfig.filePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "appsettings.json");
+
+            // Mono posts every WindowsFormsSynchronizationContext continuation to the thread that
+            // first made one. Tests run on changing threads, so that thread is one that always pumps.
+            var ready = new System.Threading.ManualResetEventSlim();
+            new System.Threading.Thread(() =>
+            {
+                new System.Windows.Forms.WindowsFormsSynchronizationContext();
+                ready.Set();
+                System.Windows.Forms.Application.Run();
+            }) { IsBackground = true }.Start();
+            ready.Wait();
         }
     }
 }
