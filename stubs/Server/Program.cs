@@ -249,7 +249,7 @@ namespace lanriTor.Server
         private static extern IntPtr indigoVersion();
 
         private static object IndigoInfo() =>
-            Rows(new List<object> { new { indigo_version = Marshal.PtrToStringAnsi(indigoVersion()), service_version = "1.0.0", compile_version = Environment.Version.ToString() } }, 1);
+            Rows(new List<object> { new { indigo_version = Marshal.PtrToStringAnsi(indigoVersion()), service_version = typeof(Program).Assembly.GetName().Version.ToString(), compile_version = Environment.Version.ToString() } }, 1);
 
         /// <summary>
         /// The multipart part "image", read by osra.

@@ -38,6 +38,7 @@ namespace lanriTor.Word.AddIn.Tests
         public void Dispose()
         {
             DrawAddIn.wordShutUpEvent -= ribbon.wordShutUpEvent;
+            UI.Login.LoginForm.LoginCompleted -= ribbon.LoginSuccess;
             ribbon.wordShutUpEvent(true);
             ServerFixture.Reset();
         }

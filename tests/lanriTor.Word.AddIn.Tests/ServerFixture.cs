@@ -1,6 +1,7 @@
 using lanriTor.Word.AddIn.Draw.Model;
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
+using lanriTor.Word.AddIn.UI.Login;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -60,27 +61,18 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         /// <summary>
-        /// Logs in as the login form does (LoginRequest to UC_API) and fills SaveLoginInfo.
+        /// Logs in through the add-in's own login form, which fills SaveLoginInfo; true on success.
         /// </summary>
-        public static ResultResponseBase<LoginWithSignDTO> Login(string account = "demo", string password = "demo123")
+        public static bool Login(string account = "demo", string password = "demo123")
         {
-            var request = new LoginRequest { productType = "DRAW", loginClient = "Office", account = account, password = password };
-            var result = HttpClientHelper.Post(CommonConfig.UC_API + "/account/login", request.ToJson()).FromJson<ResultResponseBase<LoginWithSignDTO>>();
-            var login = result.ResponseBody?.loginReturn;
-            if (login != null)
+            using (var form = new LoginForm())
             {
-                SaveLoginInfo.loginReturn = login;
-                var info = SaveLoginInfo.loginSaveInfo;
-                info.Token = login.Token;
-                info.Identity = login.Identity;
-                info.OrgCode = login.OrgCode;
-                info.UserID = login.AccountInfo.ID;
-                info.ProductType = login.ProductType;
-                info.LoginClient = login.LoginClient;
-                info.IsSuccess = true;
-                SignHelper.SetSignTime();
+                form.Show();
+                form.Controls.Find("accountInput", true)[0].Text = account;
+                form.Controls.Find("passwordInput", true)[0].Text = password;
+                ((System.Windows.Forms.Button)form.Controls.Find("loginButton", true)[0]).PerformClick();
+                return form.DialogResult == System.Windows.Forms.DialogResult.OK;
             }
-            return result;
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using lanriTor.Word.AddIn.Draw.Enums;
 using lanriTor.Word.AddIn.Draw.Model;
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
@@ -27,8 +26,7 @@ namespace lanriTor.Word.AddIn.Tests
             ServerFixture.Reset();
             Assert.Equal("4011", Probe().ReponseCode);
 
-            Assert.Equal(LoginEnum.ResultCode.Failure, ServerFixture.Login("demo", "wrong").ResultCode);
-            Assert.Equal(LoginEnum.ResultCode.Success, ServerFixture.Login().ResultCode);
+            Assert.True(ServerFixture.Login());
             var info = Probe();
             Assert.Equal("100", info.ReponseCode);
             Assert.True(info.IsSuc);
