@@ -23,6 +23,7 @@ namespace Microsoft.Web.WebView2.WinForms
         internal readonly TextBox molfileBox = new TextBox
         {
             Multiline = true,
+            AcceptsReturn = true,
             ScrollBars = ScrollBars.Both,
             WordWrap = false,
             Dock = DockStyle.Fill,

@@ -85,6 +85,25 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         [Fact]
+        public void Bound_molfile_confirmed_with_a_structure_selected_is_added_after_it()
+        {
+            var document = NewDocument();
+            var png = Png();
+            var image = Convert.ToBase64String(File.ReadAllBytes(png));
+            File.Delete(png);
+            var selected = StructureDrawHelper.InsertStructure(new MofileImgModel { Mofile = Ethanol, Image = image }, false, false, false);
+            selected.Range.Select();
+
+            var form = new BindStructureDrawForm { BindDrawData = HandleStrHelper.AddScape(Benzene) };
+            Confirm(form, () => form.InitializeCoreWebView2Async().Wait());
+
+            var controls = document.ContentControls.Cast<ContentControl>().ToList();
+            Assert.Equal(2, controls.Count);
+            Assert.Same(selected, controls[0]);
+            Assert.Equal(new[] { Ethanol, Benzene }, controls.Select(c => ContentControlHelper.GetMofile(c.Tag)));
+        }
+
+        [Fact]
         public void Selected_picture_with_ImageSelected_is_replaced_by_the_structure()
         {
             var document = NewDocument();
@@ -110,7 +129,7 @@ namespace lanriTor.Word.AddIn.Tests
             var png = Png();
             var image = Convert.ToBase64String(File.ReadAllBytes(png));
             File.Delete(png);
-            var control = StructureDrawHelper.InsertStructure(new MofileImgModel { Mofile = Ethanol, Image = image }, false, false);
+            var control = StructureDrawHelper.InsertStructure(new MofileImgModel { Mofile = Ethanol, Image = image }, false, false, false);
             var guid = ContentControlHelper.GetPrimaryGuid(control.Tag);
             var oldShape = control.Range.InlineShapes[1];
             control.Range.Select();

@@ -199,7 +199,7 @@ namespace lanriTor.Word.AddIn.Tests
         [Fact]
         public void Export_writes_the_selected_structures_molfile_or_smiles()
         {
-            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = Ethanol, Image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png"))) }, false, false);
+            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = Ethanol, Image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png"))) }, false, false, false);
             control.Range.Select();
             foreach (var extension in new[] { ".mol", ".smi" })
             {
@@ -215,7 +215,7 @@ namespace lanriTor.Word.AddIn.Tests
         {
             ServerFixture.Login();
             var aspirin = new DrawBaseService().ConvertSmilesToMolFile("CC(=O)Oc1ccccc1C(=O)O");
-            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = aspirin, Image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png"))) }, false, false);
+            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = aspirin, Image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png"))) }, false, false, false);
             string[] Lines() => document.Paragraphs.Cast<Paragraph>().Skip(1).Select(p => p.Range.Text.TrimEnd('\r')).ToArray();
             RibbonCheckBox Box(string name)
             {

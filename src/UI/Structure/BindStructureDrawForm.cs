@@ -38,7 +38,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
         {
             try
             {
-                if (await StructureDrawHelper.ConfirmAsync(webView, false, IsCheckedChem) != null)
+                if (await StructureDrawHelper.ConfirmAsync(webView, false, IsCheckedChem, false) != null)
                 {
                     Close();
                 }

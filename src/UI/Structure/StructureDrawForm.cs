@@ -24,6 +24,11 @@ namespace lanriTor.Word.AddIn.UI.Structure
         /// </summary>
         public bool ImageSelected { get; set; }
 
+        /// <summary>
+        /// 编辑选中的结构式（未绑定molfile时加载），确定后原位更新
+        /// </summary>
+        private bool editSelected;
+
         public StructureDrawForm()
         {
             InitializeComponent();
@@ -39,6 +44,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
                     var control = Globals.DrawAddIn.Application.Selection.Range.ParentContentControl;
                     if (control != null)
                     {
+                        editSelected = true;
                         BindDrawData = HandleStrHelper.AddScape(ContentControlHelper.GetMofile(control.Tag));
                     }
                 }
@@ -54,7 +60,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
         {
             try
             {
-                if (await StructureDrawHelper.ConfirmAsync(webView, ImageSelected, false) != null)
+                if (await StructureDrawHelper.ConfirmAsync(webView, ImageSelected, false, editSelected) != null)
                 {
                     DialogResult = DialogResult.OK;
                     Close();

@@ -37,7 +37,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
         /// <summary>
         ///     取绘图页面的结构式并插入文档；页面无结构式时提示并返回null
         /// </summary>
-        public static async System.Threading.Tasks.Task<ContentControl> ConfirmAsync(WebView2 webView, bool imageSelected, bool chemChecked)
+        public static async System.Threading.Tasks.Task<ContentControl> ConfirmAsync(WebView2 webView, bool imageSelected, bool chemChecked, bool editSelected)
         {
             // The page answers a JSON string, which ExecuteScriptAsync hands back JSON-encoded.
             var result = await webView.CoreWebView2.ExecuteScriptAsync("getMolfileImg()");
@@ -48,14 +48,14 @@ namespace lanriTor.Word.AddIn.UI.Structure
                 return null;
             }
 
-            return InsertStructure(model, imageSelected, chemChecked);
+            return InsertStructure(model, imageSelected, chemChecked, editSelected);
         }
 
         /// <summary>
-        ///     结构式插入文档：选中结构式时原位更新（标识不变）；imageSelected时替换选中的图片；
+        ///     结构式插入文档：editSelected且选中结构式时原位更新（标识不变）；imageSelected时替换选中的图片；
         ///     否则在所选段落之后另起一段
         /// </summary>
-        public static ContentControl InsertStructure(MofileImgModel model, bool imageSelected, bool chemChecked)
+        public static ContentControl InsertStructure(MofileImgModel model, bool imageSelected, bool chemChecked, bool editSelected)
         {
             var application = Globals.DrawAddIn.Application;
             var document = application.ActiveDocument;
@@ -65,7 +65,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
             {
                 File.WriteAllBytes(fileName, Convert.FromBase64String(model.Image));
 
-                var control = range.ParentContentControl;
+                var control = editSelected ? range.ParentContentControl : null;
                 if (control != null)
                 {
                     document.InlineShapes.AddPicture(fileName, Range: control.Range);
