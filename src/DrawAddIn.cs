@@ -24,23 +24,9 @@ namespace lanriTor.Word.AddIn
             globalRibbon = ribbon;
         }
         /// <summary>
-        /// Word 的版本年份：15.0 为 2013，16.0 为 2016，其余为 0
+        /// Word 2013（15.0）时为 2013，其余为 0
         /// </summary>
-        public int WordVersion
-        {
-            get
-            {
-                var major = Application?.Version?.Split('.')[0];
-                return major switch
-                {
-                    "12" => 2007,
-                    "14" => 2010,
-                    "15" => 2013,
-                    "16" => 2016,
-                    _ => 0,
-                };
-            }
-        }
+        public int WordVersion => Application?.Version?.StartsWith("15.") == true ? 2013 : 0;
 
         /// <summary>
         ///     启动：创建临时目录

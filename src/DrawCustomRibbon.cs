@@ -463,7 +463,7 @@ namespace lanriTor.Word.AddIn
                 }
                 if (string.IsNullOrWhiteSpace(mofile))
                 {
-                    // An unreadable name has had its message from GetNameMofile.
+                    // A name that gives no SMILES has had its message from GetNameMofile.
                     if (string.IsNullOrWhiteSpace(nameSelected))
                     {
                         MessageBox.Show("请选择一个结构式或名称!", @"提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -10,10 +10,10 @@ using System.Windows.Forms;
 namespace AntdUI
 {
     /// <summary>Button type; Primary is the blue accent button.</summary>
-    public enum TTypeMini { Default, Primary, Success, Error, Warn, Info }
+    public enum TTypeMini { Default, Primary }
 
     /// <summary>Alignment of a table column's cells.</summary>
-    public enum ColumnAlign { Left, Center, Right }
+    public enum ColumnAlign { Left, Center }
 
     public class Label : System.Windows.Forms.Label
     {
@@ -61,8 +61,7 @@ namespace AntdUI
             Controls.Add(placeholder);
             Controls.Add(box);
             placeholder.Click += (s, e) => box.Focus();
-            box.TextChanged += (s, e) => { placeholder.Visible = box.Text.Length == 0; OnTextChanged(e); };
-            box.KeyDown += (s, e) => OnKeyDown(e);
+            box.TextChanged += (s, e) => placeholder.Visible = box.Text.Length == 0;
         }
 
         public Color? BorderActive { get; set; }
@@ -73,7 +72,6 @@ namespace AntdUI
 
         public bool UseSystemPasswordChar { get => box.UseSystemPasswordChar; set => box.UseSystemPasswordChar = value; }
 
-        [Browsable(true), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public override string Text { get => box.Text; set => box.Text = value; }
 
         protected override void OnLayout(LayoutEventArgs e)
@@ -123,7 +121,7 @@ namespace AntdUI
 
         public int Current { get => current; set { current = value; UpdateView(); } }
 
-        public int PageSize { get => pageSize; set { pageSize = value > 0 ? value : 10; UpdateView(); } }
+        public int PageSize { get => pageSize; set { pageSize = value; UpdateView(); } }
 
         public int Total { get => total; set { total = value; UpdateView(); } }
 
@@ -212,8 +210,7 @@ namespace AntdUI
                     gridColumn.Name = column.Key;
                     gridColumn.HeaderText = column.Title;
                     gridColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    gridColumn.DefaultCellStyle.Alignment = column.Align == ColumnAlign.Right ? DataGridViewContentAlignment.MiddleRight
-                        : column.Align == ColumnAlign.Center ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
+                    gridColumn.DefaultCellStyle.Alignment = column.Align == ColumnAlign.Center ? DataGridViewContentAlignment.MiddleCenter : DataGridViewContentAlignment.MiddleLeft;
                     grid.Columns.Add(gridColumn);
                 }
                 Fill();

@@ -157,16 +157,16 @@ namespace com.epam.indigo
             };
             using (var process = Process.Start(start))
             {
+                var output = process.StandardOutput.ReadToEndAsync();
                 var error = process.StandardError.ReadToEndAsync();
                 process.StandardInput.Write(input);
                 process.StandardInput.Close();
-                var output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                if (process.ExitCode != 0 || output.Trim().Length == 0)
+                if (process.ExitCode != 0 || output.Result.Trim().Length == 0)
                 {
                     throw new Exception(file + ": " + error.Result.Trim());
                 }
-                return output;
+                return output.Result;
             }
         }
     }
@@ -197,7 +197,7 @@ namespace com.epam.indigo
         public int countAtoms() => On(null, Count);
         public void dearomatize() => indigo.Call(() => IndigoNative.indigoDearomatize(handle));
         public int[] checkUnparseAtoms(int[] atoms) => InRange(atoms);
-        public int[] unfoldMultiChildAtoms(int[] atoms) => InRange(atoms);
+        public int[] unfoldMultiChildAtoms(int[] atoms) => atoms;
         public double selectMolecularWeight(int[] atoms) => On(atoms, m => indigo.Number(() => IndigoNative.indigoMolecularWeight(m)));
         public double selectMostAbundantMass(int[] atoms) => On(atoms, m => indigo.Number(() => IndigoNative.indigoMostAbundantMass(m)));
         public float selectEstimateClogP(int[] atoms) => float.Parse(Babel(atoms, "logP"), CultureInfo.InvariantCulture);
@@ -237,7 +237,8 @@ namespace com.epam.indigo
         /// </summary>
         public int selectPossibleStereoCenters(int[] atoms) => On(atoms, m =>
         {
-            for (var i = 0; i < Count(m); i++)
+            var count = Count(m);
+            for (var i = 0; i < count; i++)
             {
                 var atom = indigo.Call(() => IndigoNative.indigoGetAtom(m, i));
                 var neighbours = new List<int>();

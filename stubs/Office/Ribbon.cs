@@ -23,8 +23,6 @@ namespace Microsoft.Office.Tools.Ribbon
 
     public class RibbonControlEventArgs : EventArgs
     {
-        public RibbonControlEventArgs(RibbonControl control) { Control = control; }
-        public RibbonControl Control { get; }
     }
 
     public class RibbonUIEventArgs : EventArgs
@@ -44,7 +42,6 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public string Label { get; set; }
         public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
     }
 
     public class RibbonTab : RibbonComponent
@@ -64,9 +61,8 @@ namespace Microsoft.Office.Tools.Ribbon
         public Core.RibbonControlSize ControlSize { get; set; }
         public Image Image { get; set; }
         public bool ShowImage { get; set; }
-        public string ScreenTip { get; set; }
         public event RibbonControlEventHandler Click;
-        public void PerformClick() => Click?.Invoke(this, new RibbonControlEventArgs(this));
+        public void PerformClick() => Click?.Invoke(this, new RibbonControlEventArgs());
     }
 
     public class RibbonCheckBox : RibbonControl
@@ -80,7 +76,7 @@ namespace Microsoft.Office.Tools.Ribbon
         public void PerformClick()
         {
             Checked = !Checked;
-            Click?.Invoke(this, new RibbonControlEventArgs(this));
+            Click?.Invoke(this, new RibbonControlEventArgs());
         }
     }
 
@@ -101,7 +97,7 @@ namespace Microsoft.Office.Tools.Ribbon
         {
             if (Dynamic)
             {
-                ItemsLoading?.Invoke(this, new RibbonControlEventArgs(this));
+                ItemsLoading?.Invoke(this, new RibbonControlEventArgs());
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Microsoft.Office.Interop.Word
 {
     public enum WdInlineShapeType { wdInlineShapePicture = 3 }
 
-    public enum WdWindowState { wdWindowStateNormal = 0, wdWindowStateMaximize = 1, wdWindowStateMinimize = 2 }
+    public enum WdWindowState { wdWindowStateMaximize = 1, wdWindowStateMinimize = 2 }
 
     public enum WdContentControlType { wdContentControlRichText = 0, wdContentControlPicture = 2 }
 
@@ -30,7 +30,7 @@ namespace Microsoft.Office.Interop.Word
         public AutoCorrect AutoCorrect { get; } = new AutoCorrect();
         public Options Options { get; } = new Options();
         public string Version { get; set; } = "16.0";
-        public Document ActiveDocument { get; set; } = new Document();
+        public Document ActiveDocument { get; } = new Document();
         public Selection Selection => new Selection(ActiveDocument);
         public Windows Windows { get; } = new Windows();
     }
@@ -48,7 +48,6 @@ namespace Microsoft.Office.Interop.Word
     public class Windows : IEnumerable
     {
         internal readonly List<Window> items = new List<Window> { new Window() };
-        public int Count => items.Count;
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
@@ -159,18 +158,8 @@ namespace Microsoft.Office.Interop.Word
 
         public int Start { get; set; }
         public int End { get; set; }
-        public Document Document => doc;
 
-        public string Text
-        {
-            get => doc.text.ToString(Start, Math.Min(End, doc.text.Length) - Start);
-            set
-            {
-                doc.Remove(Start, End);
-                Start = doc.Insert(Start, value);
-                End = Start + (value?.Length ?? 0);
-            }
-        }
+        public string Text => doc.text.ToString(Start, Math.Min(End, doc.text.Length) - Start);
 
         public Paragraphs Paragraphs => new Paragraphs(doc, this);
         public InlineShapes InlineShapes => new InlineShapes(doc, this);
@@ -236,39 +225,26 @@ namespace Microsoft.Office.Interop.Word
         {
             var start = Math.Min(range.Start, doc.text.Length - 1);
             var end = Math.Max(range.End, start + 1);
-            for (int s = 0, e; s < doc.text.Length; s = e)
+            var text = doc.text.ToString();
+            for (int s = 0, e; s < text.Length; s = e)
             {
-                e = doc.text.ToString().IndexOf('\r', s) + 1;
+                e = text.IndexOf('\r', s) + 1;
                 if (s < end && e > start) items.Add(new Paragraph(doc, s, e));
             }
         }
 
-        public int Count => items.Count;
-        public Paragraph this[int Index] => items[Index - 1];
-        public Paragraph First => items.FirstOrDefault();
         public Paragraph Last => items.LastOrDefault();
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 
     public class Paragraph
     {
-        private readonly Document doc;
-
         internal Paragraph(Document document, int start, int end)
         {
-            doc = document;
-            Range = new Range(doc, start, end);
+            Range = new Range(document, start, end);
         }
 
         public Range Range { get; }
-
-        /// <summary>The paragraph Count places further on, or null past the end.</summary>
-        public Paragraph Next(int Count = 1)
-        {
-            var all = doc.Paragraphs.Cast<Paragraph>().ToList();
-            var i = all.FindIndex(p => p.Range.Start == Range.Start) + Count;
-            return i < all.Count ? all[i] : null;
-        }
     }
 
     public class InlineShapes : IEnumerable
@@ -341,12 +317,6 @@ namespace Microsoft.Office.Interop.Word
         }
 
         public void Select() => Range.Select();
-
-        public void Delete()
-        {
-            var pos = doc.PositionOf(this);
-            if (pos >= 0) doc.Remove(pos, pos + 1);
-        }
     }
 
     public class ContentControls : IEnumerable
@@ -370,7 +340,7 @@ namespace Microsoft.Office.Interop.Word
         /// <summary>Adds a control over Range (the selection when omitted).</summary>
         public ContentControl Add(WdContentControlType Type = WdContentControlType.wdContentControlRichText, Range Range = null)
         {
-            var control = new ContentControl(doc, Type, Range?.Start ?? doc.selStart, Range?.End ?? doc.selEnd);
+            var control = new ContentControl(doc, Range?.Start ?? doc.selStart, Range?.End ?? doc.selEnd);
             doc.controls.Add(control);
             doc.controls.Sort((a, b) => a.start != b.start ? a.start.CompareTo(b.start) : b.end.CompareTo(a.end));
             doc.OnChanged();
@@ -384,17 +354,15 @@ namespace Microsoft.Office.Interop.Word
         private string tag;
         internal int start, end;
 
-        internal ContentControl(Document document, WdContentControlType type, int start, int end)
+        internal ContentControl(Document document, int start, int end)
         {
             doc = document;
-            Type = type;
             ID = doc.NewId();
             this.start = start;
             this.end = end;
         }
 
         public string ID { get; }
-        public WdContentControlType Type { get; }
 
         public string Tag
         {
@@ -404,12 +372,5 @@ namespace Microsoft.Office.Interop.Word
 
         /// <summary>The control's contents.</summary>
         public Range Range => new Range(doc, start, end);
-
-        public void Delete(bool DeleteContents = false)
-        {
-            doc.controls.Remove(this);
-            if (DeleteContents) doc.Remove(start, end);
-            doc.OnChanged();
-        }
     }
 }

@@ -20,8 +20,8 @@ using System.Threading.Tasks;
 namespace lanriTor.Server
 {
     public class Settings { public int Port = 18080; public string SignatureKey = ""; public int SignatureWindowSeconds = 90; }
-    public class User { public int id, isOrganAdmin; public string account, password, realName, email, mobilePhone, identity, orgCode, orgName; }
-    public class Experiment { public string experimentId, serialNumber, experimentTitle, bookName, projectName, taskName, smiles; }
+    public class User { public int id; public string account, password, email, mobilePhone, identity, orgCode; }
+    public class Experiment { public string serialNumber, experimentTitle, bookName, projectName, taskName, smiles; }
     public class Compound { public string Code, ChemName, ChinName, ProjectCodes, Smile; }
     public class LoginRequest { public string productType, loginClient, account, password; }
     public class NameRequest { public string Name = ""; }
@@ -37,8 +37,6 @@ namespace lanriTor.Server
             PropertyNameCaseInsensitive = true,
             IncludeFields = true,
             ReadCommentHandling = JsonCommentHandling.Skip,
-            AllowTrailingCommas = true,
-            NumberHandling = JsonNumberHandling.AllowReadingFromString,
             Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
         };
         private static Settings settings;
@@ -207,8 +205,6 @@ namespace lanriTor.Server
                 Token = token,
                 Identity = user.identity,
                 OrgCode = user.orgCode,
-                OrgName = user.orgName,
-                Logo = "",
                 ProductType = login.productType,
                 LoginClient = login.loginClient,
                 AccountInfo = new
@@ -216,11 +212,6 @@ namespace lanriTor.Server
                     ID = user.id,
                     MobilePhone = user.mobilePhone,
                     Email = user.email,
-                    RealName = user.realName,
-                    Photo = "",
-                    RegTime = "2024-01-01 00:00:00",
-                    LastLoginTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"),
-                    IsOrganAdmin = user.isOrganAdmin,
                 },
             };
             var signTime = new { Signature = Sign(token, timesamp), Timesamp = timesamp };
@@ -243,7 +234,7 @@ namespace lanriTor.Server
             new { Code = 100, Message = "", Total = total, Rows = rows, ReponseCode = "100", ReponseMessage = "SUCCESS" };
 
         private static object Response(object response, int code = 100, string message = "") =>
-            new { Code = code, Message = message, Total = response == null ? 0 : 1, response, ReponseCode = "100", ReponseMessage = "SUCCESS" };
+            new { Code = code, Message = message, Total = 1, response, ReponseCode = "100", ReponseMessage = "SUCCESS" };
 
         [DllImport("libindigo.so.0d")]
         private static extern IntPtr indigoVersion();
@@ -272,8 +263,7 @@ namespace lanriTor.Server
             {
                 return new { code = 200, message = "图片中未识别到结构", total = 0, response = (object)null };
             }
-            var smiles = Chem.Describe(molfile).smiles;
-            return new { code = 100, message = "", total = 1, response = new { url = "", smiles, molfile, name = NameOf(smiles).name } };
+            return new { code = 100, message = "", total = 1, response = new { molfile } };
         }
 
         private static object NameToStructure(NameRequest request)
@@ -297,7 +287,7 @@ namespace lanriTor.Server
         {
             var (smiles, formula) = Chem.Describe(request.Struct);
             var (name, chineseName) = NameOf(smiles);
-            return Response(new { name, chineseName, molecularFormula = formula, mofile = request.Struct ?? "" }, smiles == "" ? 200 : 100);
+            return Response(new { name, chineseName, molecularFormula = formula }, smiles == "" ? 200 : 100);
         }
 
         private static (string name, string chineseName) NameOf(string smiles)
@@ -325,8 +315,6 @@ namespace lanriTor.Server
             var (skip, take) = Paging(request.pageIndex, request.pageSize);
             var rows = found.Skip(skip).Take(take).Select(e => new
             {
-                check = false,
-                e.experimentId,
                 e.bookName,
                 e.experimentTitle,
                 e.serialNumber,
@@ -334,7 +322,6 @@ namespace lanriTor.Server
                 e.taskName,
                 image = Convert.ToBase64String(Chem.Png(e.smiles)),
                 molfile = Chem.Molfile(e.smiles),
-                structImgUrl = "",
             }).ToList();
             return Rows(rows, found.Count);
         }
@@ -347,7 +334,6 @@ namespace lanriTor.Server
             var (skip, take) = Paging(page.PageIndex, page.PageSize);
             var rows = found.Skip(skip).Take(take).Select(c => new
             {
-                check = false,
                 c.Code,
                 c.ChemName,
                 c.ChinName,

@@ -62,12 +62,9 @@ namespace Microsoft.Web.WebView2.Core
 
         public event EventHandler<CoreWebView2NavigationCompletedEventArgs> NavigationCompleted;
 
-        public string Source { get; private set; } = "about:blank";
-
         /// <summary>"Loads" the drawing page: shows the address and raises NavigationCompleted.</summary>
         public void Navigate(string uri)
         {
-            Source = uri;
             var ok = Uri.IsWellFormedUriString(uri, UriKind.Absolute);
             view.sourceLabel.Text = ok ? $"{uri}  (绘图页面替身：编辑 molfile)" : $"{uri}  (无法打开)";
             NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs { IsSuccess = ok });

@@ -15,8 +15,6 @@ namespace WordHost
 {
     public class HostForm : Form
     {
-        private readonly WordApplication word;
-        private readonly DrawAddIn addIn;
         private readonly Document document;
         private readonly Dictionary<Control, RibbonControl> ribbonButtons = new Dictionary<Control, RibbonControl>();
         private readonly ListBox documentList = new ListBox { Dock = DockStyle.Fill, DrawMode = DrawMode.OwnerDrawVariable, IntegralHeight = false };
@@ -32,8 +30,6 @@ namespace WordHost
 
         public HostForm(WordApplication word, DrawAddIn addIn, RibbonTab[] tabs)
         {
-            this.word = word;
-            this.addIn = addIn;
             document = word.ActiveDocument;
             Text = "Word (stand-in)";
             Size = new Size(1100, 760);

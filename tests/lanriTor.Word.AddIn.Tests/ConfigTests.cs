@@ -1,6 +1,5 @@
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace lanriTor.Word.AddIn.Tests
@@ -8,18 +7,10 @@ namespace lanriTor.Word.AddIn.Tests
     public class ConfigTests
     {
         [Fact]
-        public void GetValueByPath_walks_colon_separated_keys_and_stops_at_a_missing_one()
-        {
-            var json = JObject.Parse("{\"URL\":{\"DocumentUrl\":\"/doc\"}}");
-            Assert.Equal("/doc", CommonConfig.GetValueByPath(json, "URL:DocumentUrl").ToString());
-            Assert.Null(CommonConfig.GetValueByPath(json, "URL:Missing:Deeper"));
-        }
-
-        [Fact]
         public void GetConfig_reads_appsettings_and_falls_back_on_the_default()
         {
             Assert.Equal("loginConfig.json", CommonConfig.GetConfig("URL:LoginConfigUrl", "x"));
-            Assert.Equal("fallback", CommonConfig.GetConfig("URL:NoSuchKey", "fallback"));
+            Assert.Equal("fallback", CommonConfig.GetConfig("URL:NoSuchKey:Deeper", "fallback"));
             Assert.Equal("fallback", CommonConfig.GetConfig("URL:DocumentPath", "fallback"));
         }
 

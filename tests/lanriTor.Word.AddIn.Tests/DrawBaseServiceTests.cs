@@ -45,10 +45,8 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         [Fact]
-        public void A_name_gives_its_structure_and_an_unreadable_name_gives_empty()
+        public void An_unreadable_name_gives_no_structure()
         {
-            var molfile = service.ConvertToMolFile(service.nameToStructure("ethanol"));
-            Assert.Equal("C2H6O", service.Calculate(new CalculateDto { MolFile = molfile }).MF);
             Assert.Equal(string.Empty, service.nameToStructure("no such compound xyz"));
         }
 

@@ -1,12 +1,15 @@
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
+using lanriTor.Word.AddIn.UI.CustomControl;
 using lanriTor.Word.AddIn.UI.Structure;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Office.Tools.Ribbon;
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -211,11 +214,12 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         [Fact]
-        public void Switch_display_adds_and_removes_name_and_formula_lines_and_keeps_them_in_the_tag()
+        public void Switch_display_adds_and_removes_name_and_formula_lines_and_keeps_them_in_the_tag_and_a_new_structure_goes_under_them()
         {
             ServerFixture.Login();
             var aspirin = new DrawBaseService().ConvertSmilesToMolFile("CC(=O)Oc1ccccc1C(=O)O");
-            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = aspirin, Image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png"))) }, false, false, false);
+            var image = Convert.ToBase64String(File.ReadAllBytes(Path.Combine("Data", "caffeine.png")));
+            var control = StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = aspirin, Image = image }, false, false, false);
             string[] Lines() => document.Paragraphs.Cast<Paragraph>().Skip(1).Select(p => p.Range.Text.TrimEnd('\r')).ToArray();
             RibbonCheckBox Box(string name)
             {
@@ -233,6 +237,40 @@ namespace lanriTor.Word.AddIn.Tests
             Assert.Equal(new[] { "C9H8O4" }, Lines());
             Assert.False(ContentControlHelper.GetEnChecked(control.Tag));
             Assert.True(ContentControlHelper.GetChemChecked(control.Tag));
+
+            control.Range.Select();
+            StructureDrawHelper.InsertStructure(new Draw.Model.MofileImgModel { Mofile = Ethanol, Image = image }, false, false, false);
+            Assert.Equal(new[] { "C9H8O4", "\u0001" }, Lines());
+        }
+
+        [Fact]
+        public void Print_screen_of_a_dragged_picture_opens_its_structure_in_the_drawing_form()
+        {
+            ServerFixture.Login();
+            var picture = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 300, 300), BackgroundImage = Image.FromFile(Path.Combine("Data", "caffeine.png")) };
+            picture.Show();
+            string molfile = null;
+            Run(() => ribbon.PrintScreenButton.PerformClick(), form =>
+            {
+                if (form is CaptureScreenForm capture)
+                {
+                    foreach (var (mouse, at) in new[] { ("OnMouseDown", 0), ("OnMouseUp", 300) })
+                    {
+                        typeof(Control).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at, at, 0) });
+                    }
+                    // A drag that captured nothing leaves the form open; it goes, so the test fails instead of waiting.
+                    if (capture.capture_image == null) form.Close();
+                    return true;
+                }
+                if (!(form is StructureDrawForm draw)) return false;
+                molfile = draw.BindDrawData;
+                draw.Close();
+                return true;
+            }, () => molfile != null);
+            picture.Dispose();
+
+            // caffeine: 14 atoms, 15 bonds
+            Assert.StartsWith(" 14 15", molfile.Replace("\\n", "\n").Split('\n')[3]);
         }
     }
 }

@@ -66,8 +66,8 @@ namespace lanriTor.Word.AddIn.UI.CustomControl
             {
                 return;
             }
-            isSelecting = false;
             CaptureScreenForm_MouseMove(sender, e);
+            isSelecting = false;
 
             // A click without a drag selects nothing and keeps the form open.
             if (selection.Width > 0 && selection.Height > 0)

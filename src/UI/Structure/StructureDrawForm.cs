@@ -41,11 +41,11 @@ namespace lanriTor.Word.AddIn.UI.Structure
                 nameLabel.Text = string.IsNullOrWhiteSpace(NameSelected) ? string.Empty : $"名称：{NameSelected}";
                 if (string.IsNullOrWhiteSpace(BindDrawData))
                 {
-                    var control = Globals.DrawAddIn.Application.Selection.Range.ParentContentControl;
-                    if (control != null)
+                    var mofile = ContentControlHelper.GetMofile(Globals.DrawAddIn.Application.Selection.Range.ParentContentControl?.Tag);
+                    if (!string.IsNullOrWhiteSpace(mofile))
                     {
                         editSelected = true;
-                        BindDrawData = HandleStrHelper.AddScape(ContentControlHelper.GetMofile(control.Tag));
+                        BindDrawData = HandleStrHelper.AddScape(mofile);
                     }
                 }
                 await StructureDrawHelper.OpenDrawPageAsync(webView, BindDrawData);

@@ -3,7 +3,6 @@ using lanriTor.Word.AddIn.Draw.Model;
 using lanriTor.Word.AddIn.Draw.Utility;
 using Microsoft.Office.Interop.Word;
 using Microsoft.Web.WebView2.WinForms;
-using Newtonsoft.Json;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -41,7 +40,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
         {
             // The page answers a JSON string, which ExecuteScriptAsync hands back JSON-encoded.
             var result = await webView.CoreWebView2.ExecuteScriptAsync("getMolfileImg()");
-            var model = JsonConvert.DeserializeObject<string>(result)?.FromJson<MofileImgModel>();
+            var model = result.FromJson<string>()?.FromJson<MofileImgModel>();
             if (string.IsNullOrWhiteSpace(model?.Mofile) || string.IsNullOrWhiteSpace(model.Image))
             {
                 MessageBox.Show("请先绘制结构式!", @"提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -53,7 +52,7 @@ namespace lanriTor.Word.AddIn.UI.Structure
 
         /// <summary>
         ///     结构式插入文档：editSelected且选中结构式时原位更新（标识不变）；imageSelected时替换选中的图片；
-        ///     否则在所选段落之后另起一段
+        ///     否则在所选段落（选中结构式时为其名称、分子式行）之后另起一段
         /// </summary>
         public static ContentControl InsertStructure(MofileImgModel model, bool imageSelected, bool chemChecked, bool editSelected)
         {
@@ -80,6 +79,16 @@ namespace lanriTor.Word.AddIn.UI.Structure
                 }
                 else
                 {
+                    // A selected structure keeps its name and formula lines under it.
+                    var primaryGuid = ContentControlHelper.GetControlTag(range.ParentContentControl?.Tag)?.PrimaryGuid;
+                    foreach (ContentControl line in document.ContentControls)
+                    {
+                        if (!string.IsNullOrEmpty(primaryGuid) && ContentControlHelper.GetControlTag(line.Tag)?.PrimaryGuid == primaryGuid && line.Range.End > range.End)
+                        {
+                            range = line.Range;
+                        }
+                    }
+
                     // An empty paragraph takes the structure; otherwise a new one follows the selection.
                     var paragraph = range.Paragraphs.Last.Range;
                     if (paragraph.Text != "\r")
