@@ -93,7 +93,8 @@ namespace lanriTor.Word.AddIn
         {
             // Fires every 35 seconds (35 * 1000 ms). System.Timers.Timer raises Elapsed on a
             // thread-pool thread, not the UI thread, so the handler must not touch ribbon
-            // controls.
+            // controls. A timer from an earlier login is stopped and released first.
+            loginTimer?.Dispose();
             loginTimer = new Timer(35 * 1000);
             loginTimer.Elapsed += LoginTimer_Event;
             loginTimer.Start();
@@ -118,7 +119,7 @@ namespace lanriTor.Word.AddIn
         {
             if (isSuccess)
             {
-                // Each successful login assigns a new timer to loginTimer.
+                // Each successful login replaces the timer in loginTimer.
                 InitializeTimer();
             }
         }
@@ -316,8 +317,8 @@ namespace lanriTor.Word.AddIn
                         result = HandleStrHelper.AddScape(result);
                         structureDrawWindow.BindDrawData = result;
 
-                        // Word windows are maximised again only when a molfile came back. The 100
-                        // ms sleep lets them redraw before the modal dialog opens.
+                        // Word windows are maximised before the modal dialog opens; the 100 ms
+                        // sleep lets them redraw. The finally block brings them back on every path.
                         foreach (Window window in word.Windows)
                             window.WindowState = WdWindowState.wdWindowStateMaximize;
                         Thread.Sleep(100);
@@ -338,6 +339,7 @@ namespace lanriTor.Word.AddIn
                 }
 
                 loadingManager.CloseWaitForm();
+                foreach (Window window in word.Windows) window.WindowState = WdWindowState.wdWindowStateMaximize;
             }
         }
 
@@ -693,18 +695,21 @@ namespace lanriTor.Word.AddIn
                             if (Clipboard.ContainsImage())
                             {
                                 // Wrapping the clipboard image in a new Bitmap gives an image that
-                                // is kept apart from later clipboard changes.
-                                System.Drawing.Image image = new Bitmap(Clipboard.GetImage());
-
-                                if (File.Exists(fileName))
+                                // is kept apart from later clipboard changes. Both are released
+                                // once the file is sent.
+                                using (var clipboardImage = Clipboard.GetImage())
+                                using (System.Drawing.Image image = new Bitmap(clipboardImage))
                                 {
-                                    image.Save(fileName);
-                                    var response = HttpClientHelper.PostUrlFormData<Image2MolfileResponseDto>(CommonConfig.DRAW_API + "/imago/Image2Molfile", fileName, SaveLoginInfo.GetHeaderInfo());
-                                    if (response != null)
+                                    if (File.Exists(fileName))
                                     {
-                                        if (!string.IsNullOrWhiteSpace(response?.response?.Molfile))
+                                        image.Save(fileName);
+                                        var response = HttpClientHelper.PostUrlFormData<Image2MolfileResponseDto>(CommonConfig.DRAW_API + "/imago/Image2Molfile", fileName, SaveLoginInfo.GetHeaderInfo());
+                                        if (response != null)
                                         {
-                                            mofile = response?.response?.Molfile;
+                                            if (!string.IsNullOrWhiteSpace(response?.response?.Molfile))
+                                            {
+                                                mofile = response?.response?.Molfile;
+                                            }
                                         }
                                     }
                                 }
@@ -794,8 +799,9 @@ namespace lanriTor.Word.AddIn
                     requstData = http_response.QueryResponse<BaseQueryResponse<ELNReturnDto>>();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                LogHelper.WriteErrorLog("error", exception);
             }
 
             return requstData;
@@ -844,8 +850,9 @@ namespace lanriTor.Word.AddIn
                     queryResponse = http_response.QueryResponse<BaseQueryResponse<CMSReturnDto>>();
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                LogHelper.WriteErrorLog("error", exception);
             }
 
             return queryResponse;

@@ -1,5 +1,7 @@
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
+using System;
+using System.IO;
 using Xunit;
 
 namespace lanriTor.Word.AddIn.Tests
@@ -24,6 +26,26 @@ namespace lanriTor.Word.AddIn.Tests
             SaveLoginInfo.loginSaveInfo.Token = "token-b";
             SignHelper.SetSignTime();
             Assert.NotEqual(first, SaveLoginInfo.loginSaveInfo.Signature);
+        }
+
+        [Fact]
+        public void GetTempPath_gives_todays_folder_and_clears_week_old_files_and_dated_folders()
+        {
+            var root = Path.GetDirectoryName(DirHelper.GetTempPath("tempTest"));
+            var oldFolder = Directory.CreateDirectory(Path.Combine(root, "20000101")).FullName;
+            File.WriteAllText(Path.Combine(oldFolder, "a.png"), "a");
+            var oldFile = Path.Combine(root, "b.png");
+            File.WriteAllText(oldFile, "b");
+            // Mono on Linux reads a creation time from the last write time.
+            foreach (var path in new[] { oldFolder, oldFile })
+            {
+                File.SetCreationTime(path, DateTime.Now.AddDays(-8));
+                File.SetLastWriteTime(path, DateTime.Now.AddDays(-8));
+            }
+
+            Assert.Equal(Path.Combine(root, DateTime.Now.ToString("yyyyMMdd")), DirHelper.GetTempPath("tempTest"));
+            Assert.False(File.Exists(oldFile));
+            Assert.False(Directory.Exists(oldFolder));
         }
     }
 }

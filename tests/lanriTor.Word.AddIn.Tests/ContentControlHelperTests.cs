@@ -38,12 +38,12 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         [Fact]
-        public void Setting_a_field_on_an_empty_tag_starts_a_new_one_and_on_a_broken_tag_gives_a_default_one()
+        public void Setting_a_field_on_an_empty_or_broken_tag_starts_a_new_one_with_it()
         {
             var tag = ContentControlHelper.SetChemCheckbox(string.Empty, true);
             Assert.True(ContentControlHelper.GetChemChecked(tag));
             Assert.Equal(string.Empty, ContentControlHelper.GetMofile(tag));
-            Assert.Equal(new ContentControlTag().ToJson(), ContentControlHelper.SetGuidMofile("not json", "guid-1", "molfile-1"));
+            Assert.Equal(new ContentControlTag { PrimaryGuid = "guid-1", Mofile = "molfile-1" }.ToJson(), ContentControlHelper.SetGuidMofile("not json", "guid-1", "molfile-1"));
         }
     }
 }

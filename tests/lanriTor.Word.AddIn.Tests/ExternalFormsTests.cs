@@ -4,6 +4,7 @@ using lanriTor.Word.AddIn.UI.External;
 using lanriTor.Word.AddIn.UI.Structure;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -98,7 +99,42 @@ namespace lanriTor.Word.AddIn.Tests
 
                 Call(form, "pagination_ValueChanged", 2, 3, 2, 2);
                 Assert.Equal(new[] { "C0012" }, Rows<CMSReturnDto>(form, "CMSDataTable").Select(r => r.Code));
+
+                // With the service gone, a page change keeps the rows and throws nothing out of the handler.
+                var config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "loginConfig.json");
+                var text = File.ReadAllText(config);
+                var thrown = new Thrown();
+                try
+                {
+                    File.WriteAllText(config, text.Replace(":18080/cms", ":1/cms"));
+                    SynchronizationContext.SetSynchronizationContext(thrown);
+                    Call(form, "pagination_ValueChanged", 1, 3, 2, 2);
+                }
+                finally
+                {
+                    File.WriteAllText(config, text);
+                }
+                Assert.Empty(thrown.Exceptions);
+                Assert.Equal(new[] { "C0012" }, Rows<CMSReturnDto>(form, "CMSDataTable").Select(r => r.Code));
             });
+        }
+
+        /// <summary>Runs what is posted to it at once and keeps what that throws.</summary>
+        private sealed class Thrown : SynchronizationContext
+        {
+            public readonly List<Exception> Exceptions = new List<Exception>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                try
+                {
+                    d(state);
+                }
+                catch (Exception e)
+                {
+                    Exceptions.Add(e);
+                }
+            }
         }
 
         [Fact]

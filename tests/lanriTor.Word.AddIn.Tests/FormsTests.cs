@@ -110,6 +110,9 @@ namespace lanriTor.Word.AddIn.Tests
                 var shown = Box("ENTextBox");
                 Assert.EndsWith("...", shown);
                 Assert.StartsWith(shown.Substring(0, shown.Length - 3), name);
+                var box = (TextBox)form.Controls.Find("ENTextBox", true)[0];
+                // The kept part leaves room in the box for the "...".
+                Assert.True(TextRenderer.MeasureText(shown.Substring(0, shown.Length - 3), box.Font).Width <= box.Width - TextRenderer.MeasureText("...", box.Font).Width);
             }
             finally
             {

@@ -244,9 +244,17 @@ namespace lanriTor.Word.AddIn.Tests
         }
 
         [Fact]
-        public void Print_screen_of_a_dragged_picture_opens_its_structure_in_the_drawing_form()
+        public void Print_screen_of_a_dragged_picture_opens_its_structure_in_the_drawing_form_and_a_cancelled_one_brings_Word_back()
         {
             ServerFixture.Login();
+            Run(() => ribbon.PrintScreenButton.PerformClick(), form =>
+            {
+                if (!(form is CaptureScreenForm)) return false;
+                form.Close();
+                return true;
+            }, () => true);
+            Assert.All(Globals.DrawAddIn.Application.Windows.Cast<Window>(), w => Assert.Equal(WdWindowState.wdWindowStateMaximize, w.WindowState));
+
             var picture = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(0, 0, 300, 300), BackgroundImage = Image.FromFile(Path.Combine("Data", "caffeine.png")) };
             picture.Show();
             string molfile = null;

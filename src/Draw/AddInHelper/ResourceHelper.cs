@@ -40,7 +40,10 @@ namespace lanriTor.Word.AddIn.Draw.AddInHelper
 
             if (stream != null)
             {
-                stringResource = new StreamReader(stream).ReadToEnd();
+                using (var reader = new StreamReader(stream))
+                {
+                    stringResource = reader.ReadToEnd();
+                }
 
                 char lineFeedPlaceholder = '\x03';
                 // CR LF is replaced before a lone LF or CR, so it is not turned into two breaks.
@@ -59,8 +62,8 @@ namespace lanriTor.Word.AddIn.Draw.AddInHelper
 
         public static void WriteResource(Assembly assembly, string resourceName, string destPath)
         {
-            Stream input = GetBinaryResource(assembly, resourceName);
             // FileMode.Create overwrites any existing file at destPath.
+            using (Stream input = GetBinaryResource(assembly, resourceName))
             using (Stream output = new FileStream(destPath, FileMode.Create, FileAccess.Write))
             {
                 input.CopyTo(output);

@@ -277,10 +277,22 @@ namespace lanriTor.Word.AddIn.Draw.Service
                                 response.MW = molecule.selectMolecularWeight(atoms); //分子量
                                 response.MF = molecule.selectGrossFormula(atoms);  //分子式
                                 response.mostAbundantMass = molecule.selectMostAbundantMass(atoms);
-                                // No guard in the molecule branch: an exception here skips all
-                                // later fields and the partly filled response is returned.
-                                response.estimateClogP = molecule.selectEstimateClogP(atoms);
-                                response.estimateTPSA = molecule.selectEstimateTPSA(atoms);
+                                // As for reactions, clogP and TPSA are guarded one by one, so a
+                                // failure leaves them at 0 and the later counts are still filled.
+                                try
+                                {//clogP
+                                    response.estimateClogP = molecule.selectEstimateClogP(atoms);
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                try
+                                {//TPSA（极性表面积）
+                                    response.estimateTPSA = molecule.selectEstimateTPSA(atoms);
+                                }
+                                catch (Exception)
+                                {
+                                }
                                 response.estimateHBA = molecule.selectEstimateHBA(atoms);
                                 response.estimateHBD = molecule.selectEstimateHBD(atoms);
                                 response.possibleStereoCenters = molecule.selectPossibleStereoCenters(atoms);
@@ -379,6 +391,10 @@ namespace lanriTor.Word.AddIn.Draw.Service
                     process.StartInfo.RedirectStandardOutput = true;
                     process.StartInfo.RedirectStandardError = true;
                     process.Start();
+                    // Both pipes are drained while java runs, so a large output or an error trace
+                    // cannot fill them and block it.
+                    process.BeginOutputReadLine();
+                    process.BeginErrorReadLine();
                     // Blocks until java exits, so the result file is complete before it is read.
                     process.WaitForExit();
                     process.Close();
@@ -417,10 +433,10 @@ namespace lanriTor.Word.AddIn.Draw.Service
         public string nameToStructure(string name)
         {
             var smiles = string.Empty;
-            var indigo = new Indigo();
+            using var indigo = new Indigo();
             try
             {
-                var mol = indigo.nameToStructure(name);
+                using var mol = indigo.nameToStructure(name);
                 if (mol is not null)
                 {
                     smiles = mol.smiles();

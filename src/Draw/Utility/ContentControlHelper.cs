@@ -26,8 +26,8 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 }
                 else
                 {
-                    // If the tag is not valid JSON, the catch leaves a fresh object, and the
-                    // stored fields in the old tag are lost from the result.
+                    // If the tag is not valid JSON (or is "null"), the catch starts a fresh tag
+                    // with the given guid and mofile; the old tag's other fields can't be read.
                     controlTag = JsonHelper.FromJson<ContentControlTag>(tag);
                     if (!string.IsNullOrWhiteSpace(primaryGuid))
                     {
@@ -42,10 +42,10 @@ namespace lanriTor.Word.AddIn.Draw.Utility
             catch (Exception ex)
             {
                 LogHelper.WriteErrorLog("error", ex);
+                controlTag = new ContentControlTag { PrimaryGuid = primaryGuid, Mofile = mofile };
             }
 
-            // If FromJson returned null, this throws outside the try; the getters below check for
-            // null, this does not.
+            // A "null" tag with nothing to set comes back as "null".
             return controlTag.ToJson();
         }
 
@@ -70,9 +70,9 @@ namespace lanriTor.Word.AddIn.Draw.Utility
             catch (Exception ex)
             {
                 LogHelper.WriteErrorLog("error", ex);
+                controlTag = new ContentControlTag { ENChecked = echecked };
             }
 
-            // Same null risk as above when the tag deserializes to null.
             return controlTag.ToJson();
         }
 
@@ -97,6 +97,7 @@ namespace lanriTor.Word.AddIn.Draw.Utility
             catch (Exception ex)
             {
                 LogHelper.WriteErrorLog("error", ex);
+                controlTag = new ContentControlTag { ChemChecked = cchecked };
             }
 
             return controlTag.ToJson();

@@ -26,8 +26,6 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 {
                     //历史文件删除
                     FileInfo[] subs = di.GetFiles();
-                    // Only files directly in subDir are aged out; old dated subfolders are never
-                    // removed here.
                     foreach (var subPath in subs)
                     {
                         if (subPath.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
@@ -37,6 +35,19 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                                 // A locked or in-use file is skipped and retried on a later call;
                                 // other exceptions still propagate.
                                 subPath.Delete();
+                            }
+                            catch (IOException)
+                            { }
+                        }
+                    }
+                    // Old dated subfolders go the same way, with the files in them.
+                    foreach (var datePath in di.GetDirectories())
+                    {
+                        if (datePath.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
+                        {
+                            try
+                            {
+                                DeleteFileByDirectory(datePath);
                             }
                             catch (IOException)
                             { }

@@ -143,11 +143,18 @@ namespace lanriTor.Word.AddIn.UI.External
 
         private async void pagination_ValueChanged(int current, int total, int pageSize, int pageTotal)
         {
-            var pagedData = await SearchData(current, pageSize, true);
+            try
+            {
+                var pagedData = await SearchData(current, pageSize, true);
 
-            CMSDataTable.DataSource = pagedData;
+                CMSDataTable.DataSource = pagedData;
 
-            clearSelectedPicture();
+                clearSelectedPicture();
+            }
+            catch (Exception ex)
+            {
+                LogHelper.WriteErrorLog("Error", ex);
+            }
         }
 
         private string pagination_ShowTotalChanged(int current, int total, int pageSize, int pageTotal)
@@ -217,7 +224,7 @@ namespace lanriTor.Word.AddIn.UI.External
             Close();
         }
 
-        private async void CMSDataTable_CheckedChanged(object sender, bool value, object record, int rowIndex, int columnIndex)
+        private void CMSDataTable_CheckedChanged(object sender, bool value, object record, int rowIndex, int columnIndex)
         {
             if (record is CMSReturnDto)
             {
@@ -227,19 +234,14 @@ namespace lanriTor.Word.AddIn.UI.External
                 {
                     selected.Add(cMSReturnDto);
 
-                    await Task.Run(() =>
-                    {
-                        PictureDisplay();
-                    });
+                    // On the UI thread, which owns the preview controls and the selected list.
+                    PictureDisplay();
                 }
                 else
                 {
                     selected.Remove(cMSReturnDto);
 
-                    await Task.Run(() =>
-                    {
-                        PictureDisplay();
-                    });
+                    PictureDisplay();
                 }
 
                 PicButtonStatus();
@@ -248,33 +250,44 @@ namespace lanriTor.Word.AddIn.UI.External
 
         private async void PictureDisplay()
         {
-            if (selected?.Count > 0)
+            try
             {
-                // Reverse reorders selected in place, which also changes the order in which
-                // confirm opens the draw forms. Right after a tick it moves the newly added row to
-                // index 0, so the preview shows the latest pick. For example, ticking A, B, C
-                // leaves the list as C, A, B.
-                selected.Reverse();
-
-                var url = selected[0].ImagePath;
-
-                var img = await ImageHelper.ConvertUrlToImageAsync(url);
-
-                var smalleImg = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
-
-                if (smalleImg != null)
+                if (selected?.Count > 0)
                 {
-                    this.pictureBox1.Image = smalleImg;
-                    this.SNLabel.Text = selected[0].Code ?? string.Empty;
+                    // Reverse reorders selected in place, which also changes the order in which
+                    // confirm opens the draw forms. Right after a tick it moves the newly added row
+                    // to index 0, so the preview shows the latest pick. For example, ticking A, B, C
+                    // leaves the list as C, A, B.
+                    selected.Reverse();
+
+                    var url = selected[0].ImagePath;
+
+                    var img = await ImageHelper.ConvertUrlToImageAsync(url);
+
+                    var smalleImg = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
+                    // The downloaded image and the one shown before are no longer needed.
+                    img?.Dispose();
+                    this.pictureBox1.Image?.Dispose();
+
+                    if (smalleImg != null)
+                    {
+                        this.pictureBox1.Image = smalleImg;
+                        this.SNLabel.Text = selected[0].Code ?? string.Empty;
+                    }
+                    else
+                    {
+                        this.pictureBox1.Image = null;
+                    }
                 }
                 else
                 {
                     this.pictureBox1.Image = null;
                 }
             }
-            else
+            catch (Exception ex)
             {
-                this.pictureBox1.Image = null;
+                // An async void method has no caller to catch this, so it is logged here.
+                LogHelper.WriteErrorLog("Error", ex);
             }
         }
 
@@ -285,6 +298,8 @@ namespace lanriTor.Word.AddIn.UI.External
                 var img = await ImageHelper.ConvertUrlToImageAsync(ImagePath);
 
                 var smalleImg = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
+                img?.Dispose();
+                this.pictureBox1.Image?.Dispose();
 
                 if (smalleImg != null)
                 {

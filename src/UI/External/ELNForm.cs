@@ -201,6 +201,8 @@ namespace lanriTor.Word.AddIn.UI.External
         {
             var smalleImg = ImageHelper.ScaleImage(image, this.pictureBox1.Width, this.pictureBox1.Height);
 
+            // The scaled copy shown before is no longer needed.
+            this.pictureBox1.Image?.Dispose();
             this.pictureBox1.Image = smalleImg;
             this.SNLabel.Text = smalleImg != null ? no ?? string.Empty : string.Empty;
         }

@@ -58,6 +58,8 @@ public class PropertyCalculationForm : Form
 
 	private string fullText = string.Empty;
 
+	private ToolTip nameToolTip;
+
 	public PropertyCalculationBindData propertyCalculationBindData { get; set; }
 
 	public PropertyCalculationForm()
@@ -176,13 +178,15 @@ public class PropertyCalculationForm : Form
 
 	private void ENTextBox_MouseHover(object sender, EventArgs e)
 	{
-		// The tip is shown only when the full name does not fit the box.
+		// The tip is shown only when the full name does not fit the box. One tip serves every
+		// hover and goes with the form.
 		if (TextRenderer.MeasureText(fullText, ENTextBox.Font).Width > ENTextBox.Width)
 		{
-			new ToolTip
+			nameToolTip ??= new ToolTip
 			{
 				IsBalloon = true
-			}.SetToolTip(ENTextBox, fullText);
+			};
+			nameToolTip.SetToolTip(ENTextBox, fullText);
 		}
 	}
 
@@ -199,12 +203,12 @@ public class PropertyCalculationForm : Form
 			{
 				string text2 = fullText.Substring(0, i + 1);
 				num = (float)TextRenderer.MeasureText(text2, ENTextBox.Font).Width;
-				// Stops at the first prefix wider than the box minus the width of "...". For
-				// example, with a 137 px box and a 12 px ellipsis, the first prefix over 125 px is
-				// kept and "..." is appended.
+				// Stops at the first prefix wider than the box minus the width of "..." and keeps
+				// the one before it. For example, with a 137 px box and a 12 px ellipsis, the
+				// longest prefix within 125 px is kept and "..." is appended.
 				if (num > (float)ENTextBox.Width - (float)TextRenderer.MeasureText("...", ENTextBox.Font).Width)
 				{
-					ENTextBox.Text = text2 + "...";
+					ENTextBox.Text = fullText.Substring(0, i) + "...";
 					break;
 				}
 			}
@@ -217,6 +221,10 @@ public class PropertyCalculationForm : Form
 		if (disposing && components != null)
 		{
 			components.Dispose();
+		}
+		if (disposing)
+		{
+			nameToolTip?.Dispose();
 		}
 		base.Dispose(disposing);
 	}
