@@ -36,7 +36,7 @@ namespace lanriTor.Word.AddIn.Tests
             File.WriteAllText(Path.Combine(oldFolder, "a.png"), "a");
             var oldFile = Path.Combine(root, "b.png");
             File.WriteAllText(oldFile, "b");
-            // Mono on Linux reads a creation time from the last write time.
+            // Linux keeps no creation time; Mono reports the last write time when that is older.
             foreach (var path in new[] { oldFolder, oldFile })
             {
                 File.SetCreationTime(path, DateTime.Now.AddDays(-8));
