@@ -1,6 +1,3 @@
-using AntdUI;
-using DocumentFormat.OpenXml.Presentation;
-
 namespace lanriTor.Word.AddIn.Draw.Model
 {
     /// <summary>

@@ -4,9 +4,6 @@ using System.Reflection;
 
 namespace lanriTor.Word.AddIn.Draw.Utility
 {
-    // System.Enum, not the namespace lanriTor.Word.AddIn.Draw.Enum.
-    using Enum = System.Enum;
-
     /// <summary>
     /// Provides a way for extending extensions methods to the System.Enum type
     /// </summary>

@@ -1,5 +1,4 @@
 using lanriTor.Word.AddIn.Draw.Model;
-using lanriTor.Word.AddIn.Utility;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

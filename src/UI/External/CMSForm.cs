@@ -1,7 +1,4 @@
 using AntdUI;
-using LanriTor.Indigo_Auth_SDK.Api;
-using lanriTor.Word.AddIn.Draw.Enum;
-using lanriTor.Word.AddIn.Draw.Extension;
 using lanriTor.Word.AddIn.Draw.Model;
 using lanriTor.Word.AddIn.Draw.Service;
 using lanriTor.Word.AddIn.Draw.Utility;
