@@ -8,9 +8,9 @@ namespace lanriTor.Word.AddIn.UI.Structure;
 
 public class PropertyCalculationForm : Form
 {
-	private readonly float x;
+	private readonly float originalWidth;
 
-	private readonly float y;
+	private readonly float originalHeight;
 
 	private IContainer components;
 
@@ -127,17 +127,17 @@ public class PropertyCalculationForm : Form
 			{
 				continue;
 			}
-			string[] array = control.Tag.ToString().Split(';');
-			control.Width = Convert.ToInt32(Convert.ToSingle(array[0]) * newx);
-			control.Height = Convert.ToInt32(Convert.ToSingle(array[1]) * newx);
-			control.Left = Convert.ToInt32(Convert.ToSingle(array[2]) * newx);
-			control.Top = Convert.ToInt32(Convert.ToSingle(array[3]) * newy);
-			float num = Convert.ToSingle(array[4]) * newx;
+			string[] layout = control.Tag.ToString().Split(';');
+			control.Width = Convert.ToInt32(Convert.ToSingle(layout[0]) * newx);
+			control.Height = Convert.ToInt32(Convert.ToSingle(layout[1]) * newx);
+			control.Left = Convert.ToInt32(Convert.ToSingle(layout[2]) * newx);
+			control.Top = Convert.ToInt32(Convert.ToSingle(layout[3]) * newy);
+			float fontSize = Convert.ToSingle(layout[4]) * newx;
 			// A scaled size of zero or less would make the Font constructor throw, so the old font
 			// is kept.
-			if (num > 0f)
+			if (fontSize > 0f)
 			{
-				control.Font = new Font(control.Font.Name, num, control.Font.Style, control.Font.Unit);
+				control.Font = new Font(control.Font.Name, fontSize, control.Font.Style, control.Font.Unit);
 			}
 			control.Focus();
 			if (control.Controls.Count > 0)
@@ -149,12 +149,12 @@ public class PropertyCalculationForm : Form
 
 	private void ReWinformLayout()
 	{
-		float newx = (float)base.Width / x;
-		float newy = (float)base.Height / y;
+		float newx = Width / originalWidth;
+		float newy = Height / originalHeight;
 		setControls(newx, newy, this);
 	}
 
-	private void Form1_Resize(object sender, EventArgs e)
+	private void PropertyCalculationForm_Resize(object sender, EventArgs e)
 	{
 		ReWinformLayout();
 	}
@@ -171,8 +171,8 @@ public class PropertyCalculationForm : Form
 	{
 		// The font size is cast to int before multiplying, so 9 pt with 20 characters gives 180
 		// px. Short text gets a floor of 100 px.
-		int val = (int)ChemRichTextBox.Font.Size * ChemRichTextBox.Text.Length;
-		ChemRichTextBox.Width = Math.Max(val, 100);
+		int width = (int)ChemRichTextBox.Font.Size * ChemRichTextBox.Text.Length;
+		ChemRichTextBox.Width = Math.Max(width, 100);
 		ChemRichTextBox.Refresh();
 	}
 
@@ -192,28 +192,24 @@ public class PropertyCalculationForm : Form
 
 	private string HandleStr()
 	{
-		_ = TextRenderer.MeasureText(fullText, ENTextBox.Font);
-		string text = string.Empty;
 		// Names that already fit are left untouched.
 		if (TextRenderer.MeasureText(fullText, ENTextBox.Font).Width > ENTextBox.Width)
 		{
-			int length = fullText.Length;
-			float num = 0f;
-			for (int i = 0; i < length; i++)
+			for (int i = 0; i < fullText.Length; i++)
 			{
-				string text2 = fullText.Substring(0, i + 1);
-				num = (float)TextRenderer.MeasureText(text2, ENTextBox.Font).Width;
+				string prefix = fullText.Substring(0, i + 1);
+				float prefixWidth = TextRenderer.MeasureText(prefix, ENTextBox.Font).Width;
 				// Stops at the first prefix wider than the box minus the width of "..." and keeps
 				// the one before it. For example, with a 137 px box and a 12 px ellipsis, the
 				// longest prefix within 125 px is kept and "..." is appended.
-				if (num > (float)ENTextBox.Width - (float)TextRenderer.MeasureText("...", ENTextBox.Font).Width)
+				if (prefixWidth > ENTextBox.Width - TextRenderer.MeasureText("...", ENTextBox.Font).Width)
 				{
 					ENTextBox.Text = fullText.Substring(0, i) + "...";
 					break;
 				}
 			}
 		}
-		return text;
+		return string.Empty;
 	}
 
 	protected override void Dispose(bool disposing)
