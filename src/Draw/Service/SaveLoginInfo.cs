@@ -24,26 +24,18 @@ namespace lanriTor.Word.AddIn.Draw.Service
         /// </summary>
         public static Dictionary<string, string> GetHeaderInfo()
         {
-            Dictionary<string, string> hederInfo = new Dictionary<string, string>();
-            var token = loginSaveInfo.Token;
-            var identity = loginSaveInfo.Identity;
-            var signature = loginSaveInfo.Signature;
-            var timesamp = loginSaveInfo.Timesamp;
-            var isSuccess = loginSaveInfo.IsSuccess;
-            var uid = loginSaveInfo.UserID;
-            var organCode = loginSaveInfo.OrgCode;
-            var productType = loginSaveInfo.ProductType;
+            Dictionary<string, string> headerInfo = new Dictionary<string, string>();
             // Header keys are sent exactly as written, including "Timesamp". Renaming one changes
             // the header that goes out.
-            var loginClient = loginSaveInfo.LoginClient;(hederInfo).Add("Token", token);
-            (hederInfo).Add("Uid", uid.ToString());
-            (hederInfo).Add("Identity", identity);
-           (hederInfo).Add("Organ", organCode);
-            (hederInfo).Add("ProductType", productType);
-            (hederInfo).Add("LoginClient", loginClient);
-            (hederInfo).Add("Signature", signature);
-            (hederInfo).Add("Timesamp", timesamp);
-            return hederInfo;
+            headerInfo.Add("Token", loginSaveInfo.Token);
+            headerInfo.Add("Uid", loginSaveInfo.UserID.ToString());
+            headerInfo.Add("Identity", loginSaveInfo.Identity);
+            headerInfo.Add("Organ", loginSaveInfo.OrgCode);
+            headerInfo.Add("ProductType", loginSaveInfo.ProductType);
+            headerInfo.Add("LoginClient", loginSaveInfo.LoginClient);
+            headerInfo.Add("Signature", loginSaveInfo.Signature);
+            headerInfo.Add("Timesamp", loginSaveInfo.Timesamp);
+            return headerInfo;
         }
     }
 }

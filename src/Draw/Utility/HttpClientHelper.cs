@@ -33,12 +33,7 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 HttpContent httpContent = new StringContent(requestJson);
                 httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
                 HttpResponseMessage httpResponse = httpClient.PostAsync(url, httpContent).Result;
-                string result = httpResponse?.Content?.ReadAsStringAsync().Result;
-                if (httpResponse?.StatusCode == System.Net.HttpStatusCode.OK)
-                {
-                    return result;
-                }
-                return result;
+                return httpResponse?.Content?.ReadAsStringAsync().Result;
             }
         }
 
@@ -194,13 +189,11 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 // The header dictionary must hold all eight keys (Token, Uid, Identity, Organ,
                 // ProductType, LoginClient, Timesamp, Signature); a missing key throws
                 // KeyNotFoundException before any request is sent.
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
                 // For POST these session headers go on the content headers, so they travel with
                 // the body; for GET (see Get<T>) they go on the request headers, as there is no
                 // body.
-                httpContent.Headers.Add("Token", Token);
-                httpContent.Headers.Add("Uid", Uid);
+                httpContent.Headers.Add("Token", header["Token"].ToString());
+                httpContent.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpContent.Headers.Add("Identity", header["Identity"].ToString());
                 httpContent.Headers.Add("Organ", header["Organ"].ToString());
@@ -249,10 +242,8 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 HttpContent httpContent = new StringContent(requestJson);
                 httpClient.Timeout = TimeSpan.FromSeconds(30);
                 httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
-                httpContent.Headers.Add("Token", Token);
-                httpContent.Headers.Add("Uid", Uid);
+                httpContent.Headers.Add("Token", header["Token"].ToString());
+                httpContent.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpContent.Headers.Add("Identity", header["Identity"].ToString());
                 httpContent.Headers.Add("Organ", header["Organ"].ToString());
@@ -289,10 +280,8 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 HttpContent httpContent = new StringContent(requestJson);
                 httpClient.Timeout = TimeSpan.FromSeconds(30);
                 httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
-                httpContent.Headers.Add("Token", Token);
-                httpContent.Headers.Add("Uid", Uid);
+                httpContent.Headers.Add("Token", header["Token"].ToString());
+                httpContent.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpContent.Headers.Add("Identity", header["Identity"].ToString());
                 httpContent.Headers.Add("Organ", header["Organ"].ToString());
@@ -331,12 +320,10 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 // header is read.
                 httpRequest.RequestUri = new Uri(url);
                 httpRequest.Method = HttpMethod.Get;
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
 
-                httpRequest.Headers.Add("Token", Token);
+                httpRequest.Headers.Add("Token", header["Token"].ToString());
 
-                httpRequest.Headers.Add("Uid", Uid);
+                httpRequest.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpRequest.Headers.Add("Identity", header["Identity"].ToString());
                 httpRequest.Headers.Add("Organ", header["Organ"].ToString());
@@ -372,12 +359,10 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 HttpRequestMessage httpRequest = new HttpRequestMessage();
                 httpRequest.RequestUri = new Uri(url);
                 httpRequest.Method = HttpMethod.Get;
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
 
-                httpRequest.Headers.Add("Token", Token);
+                httpRequest.Headers.Add("Token", header["Token"].ToString());
 
-                httpRequest.Headers.Add("Uid", Uid);
+                httpRequest.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpRequest.Headers.Add("Identity", header["Identity"].ToString());
                 httpRequest.Headers.Add("Organ", header["Organ"].ToString());
@@ -412,12 +397,10 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 HttpRequestMessage httpRequest = new HttpRequestMessage();
                 httpRequest.RequestUri = new Uri(url);
                 httpRequest.Method = HttpMethod.Get;
-                string Token = header["Token"].ToString();
-                string Uid = header["Uid"].ToString();
 
-                httpRequest.Headers.Add("Token", Token);
+                httpRequest.Headers.Add("Token", header["Token"].ToString());
 
-                httpRequest.Headers.Add("Uid", Uid);
+                httpRequest.Headers.Add("Uid", header["Uid"].ToString());
 
                 httpRequest.Headers.Add("Identity", header["Identity"].ToString());
                 httpRequest.Headers.Add("Organ", header["Organ"].ToString());
