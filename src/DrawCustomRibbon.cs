@@ -545,12 +545,12 @@ namespace lanriTor.Word.AddIn
         public NameMofile GetNameMofile()
         {
             var result = new NameMofile();
-            var oDoc = Globals.DrawAddIn.Application;
+            var word = Globals.DrawAddIn.Application;
             try
             {
                 // The selection text is trimmed. An empty or whitespace selection returns a
                 // NameMofile with no name and no molfile.
-                var title = oDoc.Selection.Range?.Text?.Trim();
+                var title = word.Selection.Range?.Text?.Trim();
                 if (!string.IsNullOrWhiteSpace(title))
                 {
                     //名称转listofsmiles
@@ -591,11 +591,11 @@ namespace lanriTor.Word.AddIn
         /// </summary>
         private void NameConvertStructure()
         {
-            var oDoc = Globals.DrawAddIn.Application;
+            var word = Globals.DrawAddIn.Application;
             try
             {
                 // An empty selection does nothing and shows no message.
-                var title = oDoc.Selection.Range?.Text?.Trim();
+                var title = word.Selection.Range?.Text?.Trim();
                 if (!string.IsNullOrWhiteSpace(title))
                 {
                     var drawBaseService = new DrawBaseService();
@@ -669,8 +669,8 @@ namespace lanriTor.Word.AddIn
         /// </summary>
         private void ImageConvertStructure()
         {
-            var oDoc = Globals.DrawAddIn.Application;
-            var inlineShapes = oDoc.Selection.Range?.InlineShapes;
+            var word = Globals.DrawAddIn.Application;
+            var inlineShapes = word.Selection.Range?.InlineShapes;
             var fileName = Path.Combine(CommonConfig.TempWebCacheDir, $"{Guid.NewGuid()}.png");
             try
             {
@@ -690,7 +690,7 @@ namespace lanriTor.Word.AddIn
                             inlineShape.Select();
                             // The picture reaches the add-in through the clipboard, so this
                             // replaces whatever the user had copied.
-                            oDoc.Selection.Copy();
+                            word.Selection.Copy();
 
                             if (Clipboard.ContainsImage())
                             {
@@ -787,16 +787,16 @@ namespace lanriTor.Word.AddIn
         {
             // Sends a default ElnRequsetDto. An empty reply or any exception returns the freshly
             // constructed empty response.
-            var requstData = new BaseQueryResponse<ELNReturnDto>();
+            var responseData = new BaseQueryResponse<ELNReturnDto>();
             try
             {
                 string url = CommonConfig.ELN_API + "/DrawExperiment/Page";
-                var era = new ElnRequsetDto();
-                var data = era.ToJson();
+                var request = new ElnRequsetDto();
+                var data = request.ToJson();
                 var http_response = HttpClientHelper.Post(url, data, SaveLoginInfo.GetHeaderInfo());
                 if (!string.IsNullOrWhiteSpace(http_response))
                 {
-                    requstData = http_response.QueryResponse<BaseQueryResponse<ELNReturnDto>>();
+                    responseData = http_response.QueryResponse<BaseQueryResponse<ELNReturnDto>>();
                 }
             }
             catch (Exception exception)
@@ -804,7 +804,7 @@ namespace lanriTor.Word.AddIn
                 LogHelper.WriteErrorLog("error", exception);
             }
 
-            return requstData;
+            return responseData;
         }
 
         /// <summary>
@@ -1015,20 +1015,20 @@ namespace lanriTor.Word.AddIn
         /// <returns></returns>
         public BaseQueryResponse<IndigoInfoReturnDto> GetIndigoInfo()
         {
-            var requstData = new BaseQueryResponse<IndigoInfoReturnDto>();
+            var responseData = new BaseQueryResponse<IndigoInfoReturnDto>();
             try
             {
                 var http_response = HttpClientHelper.GetURL(CommonConfig.DRAW_API + "/indigo/info", SaveLoginInfo.GetHeaderInfo());
                 if (!string.IsNullOrWhiteSpace(http_response))
                 {
-                    requstData = http_response.QueryResponse<BaseQueryResponse<IndigoInfoReturnDto>>();
+                    responseData = http_response.QueryResponse<BaseQueryResponse<IndigoInfoReturnDto>>();
                 }
             }
             catch (Exception)
             {
             }
 
-            return requstData;
+            return responseData;
         }
 
         /// <summary>
@@ -1090,7 +1090,7 @@ namespace lanriTor.Word.AddIn
         /// <returns></returns>
         public BaseQueryResponse<IndigoInfoReturnDto> GetUrlIndigoInfo()
         {
-            var requstData =
+            var responseData =
                 new BaseQueryResponse<IndigoInfoReturnDto>();
 
             // Unlike GetIndigoInfo, this method has no try block, so network and parse exceptions
@@ -1098,10 +1098,10 @@ namespace lanriTor.Word.AddIn
             var http_response = HttpClientHelper.GetURL(CommonConfig.DRAW_API + "/indigo/info", SaveLoginInfo.GetHeaderInfo());
             if (!string.IsNullOrWhiteSpace(http_response))
             {
-                requstData = http_response.QueryResponse<BaseQueryResponse<IndigoInfoReturnDto>>();
+                responseData = http_response.QueryResponse<BaseQueryResponse<IndigoInfoReturnDto>>();
             }
 
-            return requstData;
+            return responseData;
         }
 
         /// <summary>
@@ -1110,23 +1110,23 @@ namespace lanriTor.Word.AddIn
         /// <returns></returns>
         public LoginOut GetLoginOut()
         {
-            var requstData = new LoginOut();
+            var responseData = new LoginOut();
             try
             {
                 var http_response = HttpClientHelper.Post(CommonConfig.UC_API + "/account/logout", string.Empty, SaveLoginInfo.GetHeaderInfo());
                 if (!string.IsNullOrWhiteSpace(http_response))
                 {
-                    requstData = JsonConvert.DeserializeObject<LoginOut>(http_response);
+                    responseData = JsonConvert.DeserializeObject<LoginOut>(http_response);
                 }
             }
             catch (Exception)
             {
                 // Returns null on failure. loginButton_Click treats null as logged out and clears
                 // the local state.
-                requstData = null;
+                responseData = null;
             }
 
-            return requstData;
+            return responseData;
         }
 
         /// <summary>

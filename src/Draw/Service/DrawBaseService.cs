@@ -349,7 +349,7 @@ namespace lanriTor.Word.AddIn.Draw.Service
         {
             // Runs the OPSIN command-line jar through java. The name goes in through one temp file
             // and the result comes back in another. Any failure yields an empty string.
-            var jsonResult = string.Empty;
+            var smiles = string.Empty;
             var webCacheNameToStructDir = Path.Combine(CommonConfig.TempWebCacheDir, "nametostruct");
             // GUID file names keep concurrent calls from sharing temp files.
             var resultFile = Path.Combine(webCacheNameToStructDir, Guid.NewGuid().ToString() + ".txt");
@@ -403,7 +403,7 @@ namespace lanriTor.Word.AddIn.Draw.Service
                 if (!string.IsNullOrWhiteSpace(resultText))
                 {
                     // Line breaks are stripped, so the result comes back as one line.
-                    jsonResult = resultText.ToString().Replace("\n", string.Empty).Replace("\r", string.Empty);
+                    smiles = resultText.Replace("\n", string.Empty).Replace("\r", string.Empty);
                 }
             }
             catch (Exception ex)
@@ -423,7 +423,7 @@ namespace lanriTor.Word.AddIn.Draw.Service
                     File.Delete(textFile);
                 }
             }
-            return jsonResult;
+            return smiles;
         }
 
         /// <summary>

@@ -94,11 +94,11 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 // 查找并获取指定路径的值
                 if (!string.IsNullOrWhiteSpace(keyPath))
                 {
-                    var v1 = GetValueByPath(jsonObject, keyPath);
-                    if (v1 != null)
+                    var token = GetValueByPath(jsonObject, keyPath);
+                    if (token != null)
                     {
                         // For an object or array token this gives its JSON text, not a scalar.
-                        value = v1.ToString();
+                        value = token.ToString();
                         return value;
                     }
                 }

@@ -21,33 +21,33 @@ namespace lanriTor.Word.AddIn.Draw.Utility
                 // An empty DocumentPath makes this relative to the process working folder.
                 var tempDir = Path.Combine(CommonConfig.DocumentPath, Constant.DrawClientPath, subDir);
 
-                DirectoryInfo di = new DirectoryInfo(tempDir);
-                if (di.Exists)
+                DirectoryInfo directory = new DirectoryInfo(tempDir);
+                if (directory.Exists)
                 {
                     //历史文件删除
-                    FileInfo[] subs = di.GetFiles();
-                    foreach (var subPath in subs)
+                    FileInfo[] files = directory.GetFiles();
+                    foreach (var file in files)
                     {
-                        if (subPath.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
+                        if (file.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
                         {
                             try
                             {
                                 // A locked or in-use file is skipped and retried on a later call;
                                 // other exceptions still propagate.
-                                subPath.Delete();
+                                file.Delete();
                             }
                             catch (IOException)
                             { }
                         }
                     }
                     // Old dated subfolders go the same way, with the files in them.
-                    foreach (var datePath in di.GetDirectories())
+                    foreach (var dateDirectory in directory.GetDirectories())
                     {
-                        if (datePath.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
+                        if (dateDirectory.CreationTime < DateTime.Now.AddDays(Constant.TempDocPreDays))
                         {
                             try
                             {
-                                DeleteFileByDirectory(datePath);
+                                DeleteFileByDirectory(dateDirectory);
                             }
                             catch (IOException)
                             { }
@@ -80,10 +80,10 @@ namespace lanriTor.Word.AddIn.Draw.Utility
         public static void DeleteFileByDirectory(DirectoryInfo info)
         {
 
-            foreach (DirectoryInfo file in info.GetDirectories())
+            foreach (DirectoryInfo subDirectory in info.GetDirectories())
             {
 
-                DeleteFileByDirectory(file);
+                DeleteFileByDirectory(subDirectory);
 
             }
 

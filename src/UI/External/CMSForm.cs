@@ -22,7 +22,7 @@ namespace lanriTor.Word.AddIn.UI.External
 
         public List<CMSReturnDto> selected { get; set; } = new List<CMSReturnDto>();
 
-        public List<Image> selectediMages = new List<Image>();
+        public List<Image> selectedImages = new List<Image>();
 
         /// <summary>
         /// Position in selected for the arrow buttons. It is not reset when the selection is
@@ -113,7 +113,7 @@ namespace lanriTor.Word.AddIn.UI.External
 
         public async Task<List<CMSReturnDto>> SearchData(int pageIndex = 0, int pageSize = 0, bool isPageChange = false)
         {
-            List<CMSReturnDto> exportDatas = new List<CMSReturnDto>();
+            List<CMSReturnDto> pageRows = new List<CMSReturnDto>();
 
             CmsRequsetDto cmsRequset = new CmsRequsetDto();
             
@@ -130,12 +130,12 @@ namespace lanriTor.Word.AddIn.UI.External
 
             var pagedData = SearchCmsData(cmsRequset);
 
-            exportDatas = pagedData.Rows;
+            pageRows = pagedData.Rows;
 
             // Total is taken from each response, so the page count follows the latest query.
             this.pagination.Total = pagedData.Total;
 
-            return exportDatas;
+            return pageRows;
         }
 
         private async void pagination_ValueChanged(int current, int total, int pageSize, int pageTotal)
@@ -186,9 +186,9 @@ namespace lanriTor.Word.AddIn.UI.External
             {
                 if (selected != null && selected?.Count > 0)
                 {
-                    foreach (var st in selected)
+                    foreach (var compound in selected)
                     {
-                        string smile = st.Smile;
+                        string smile = compound.Smile;
                         BindStructureDrawForm structureDrawForm = new BindStructureDrawForm();
                         structureDrawForm.IsCheckedChem = false;
 
@@ -225,18 +225,18 @@ namespace lanriTor.Word.AddIn.UI.External
         {
             if (record is CMSReturnDto)
             {
-                CMSReturnDto cMSReturnDto = record as CMSReturnDto;
+                CMSReturnDto compound = record as CMSReturnDto;
 
                 if (value)
                 {
-                    selected.Add(cMSReturnDto);
+                    selected.Add(compound);
 
                     // On the UI thread, which owns the preview controls and the selected list.
                     PictureDisplay();
                 }
                 else
                 {
-                    selected.Remove(cMSReturnDto);
+                    selected.Remove(compound);
 
                     PictureDisplay();
                 }
@@ -261,14 +261,14 @@ namespace lanriTor.Word.AddIn.UI.External
 
                     var img = await ImageHelper.ConvertUrlToImageAsync(url);
 
-                    var smalleImg = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
+                    var scaledImage = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
                     // The downloaded image and the one shown before are no longer needed.
                     img?.Dispose();
                     this.pictureBox1.Image?.Dispose();
 
-                    if (smalleImg != null)
+                    if (scaledImage != null)
                     {
-                        this.pictureBox1.Image = smalleImg;
+                        this.pictureBox1.Image = scaledImage;
                         this.SNLabel.Text = selected[0].Code ?? string.Empty;
                     }
                     else
@@ -294,13 +294,13 @@ namespace lanriTor.Word.AddIn.UI.External
             {
                 var img = await ImageHelper.ConvertUrlToImageAsync(ImagePath);
 
-                var smalleImg = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
+                var scaledImage = ImageHelper.ScaleImage(img, this.pictureBox1.Width, this.pictureBox1.Height);
                 img?.Dispose();
                 this.pictureBox1.Image?.Dispose();
 
-                if (smalleImg != null)
+                if (scaledImage != null)
                 {
-                    this.pictureBox1.Image = smalleImg;
+                    this.pictureBox1.Image = scaledImage;
                     this.SNLabel.Text = no ?? string.Empty;
                 }
                 else

@@ -145,14 +145,14 @@ namespace lanriTor.Word.AddIn.UI.External
         {
             try
             {
-                foreach (var st in selected)
+                foreach (var experiment in selected)
                 {
                     BindStructureDrawForm structureDrawForm = new BindStructureDrawForm();
                     structureDrawForm.IsCheckedChem = false;
 
-                    if (!string.IsNullOrWhiteSpace(st.molfile))
+                    if (!string.IsNullOrWhiteSpace(experiment.molfile))
                     {
-                        structureDrawForm.BindDrawData = HandleStrHelper.AddScape(st.molfile);
+                        structureDrawForm.BindDrawData = HandleStrHelper.AddScape(experiment.molfile);
                     }
 
                     await structureDrawForm.InitializeCoreWebView2Async();
@@ -199,12 +199,12 @@ namespace lanriTor.Word.AddIn.UI.External
 
         private void SwitchPictureDisplay(Image image, string no)
         {
-            var smalleImg = ImageHelper.ScaleImage(image, this.pictureBox1.Width, this.pictureBox1.Height);
+            var scaledImage = ImageHelper.ScaleImage(image, this.pictureBox1.Width, this.pictureBox1.Height);
 
             // The scaled copy shown before is no longer needed.
             this.pictureBox1.Image?.Dispose();
-            this.pictureBox1.Image = smalleImg;
-            this.SNLabel.Text = smalleImg != null ? no ?? string.Empty : string.Empty;
+            this.pictureBox1.Image = scaledImage;
+            this.SNLabel.Text = scaledImage != null ? no ?? string.Empty : string.Empty;
         }
 
         private void previousButton_Click(object sender, EventArgs e)
