@@ -7,7 +7,7 @@ using Xunit;
 namespace lanriTor.Word.AddIn.Tests
 {
     /// <summary>
-    /// The structure jobs through DrawBaseService as the ribbon calls it: import of .smi and .cdxml
+    /// The structure conversions through DrawBaseService as the ribbon calls it: import of .smi and .cdxml
     /// files, SMILES of a molfile, name to structure and property calculation.
     /// </summary>
     public class DrawBaseServiceTests

@@ -18,7 +18,7 @@ using Application = Microsoft.Office.Interop.Word.Application;
 namespace lanriTor.Word.AddIn.Tests
 {
     /// <summary>
-    /// The ribbon's jobs as the example host drives them: Word stand-in, server stand-in, and every
+    /// The ribbon's buttons as the example host drives them: Word stand-in, server stand-in, and every
     /// dialog answered (and closed) by the test.
     /// </summary>
     [Collection("Server")]
