@@ -35,7 +35,7 @@ namespace lanriTor.Word.AddIn.Draw.Model
         {
             get
             {
-                return (Code == 100 && Rows?.Count > 0);
+                return (Code == Enums.LoginEnum.ResultCode.Success.GetHashCode() && Rows?.Count > 0);
             }
         }
         /// <summary>
@@ -79,7 +79,7 @@ namespace lanriTor.Word.AddIn.Draw.Model
         { 
             get 
             {
-                return (Code == 100 && response != null);
+                return (Code == Enums.LoginEnum.ResultCode.Success.GetHashCode() && response != null);
             } 
         }
         /// <summary>
