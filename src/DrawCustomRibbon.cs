@@ -135,14 +135,11 @@ namespace lanriTor.Word.AddIn
         {
             try
             {
-                var filter = Globals.DrawAddIn.Application.ActiveDocument;
-
-                var filterBuilder = new System.Text.StringBuilder();
-                filterBuilder.Append("molecule files (*.cdxml, *.mol,*.smi)|*.cdxml;*.mol;*.smi");
+                var document = Globals.DrawAddIn.Application.ActiveDocument;
 
                 var fileDialog = new OpenFileDialog()
                 {
-                    Filter = filterBuilder.ToString()
+                    Filter = "molecule files (*.cdxml, *.mol,*.smi)|*.cdxml;*.mol;*.smi"
                 };
 
                 if (fileDialog.ShowDialog() == DialogResult.OK)
