@@ -135,6 +135,7 @@ namespace lanriTor.Word.AddIn
         {
             try
             {
+                // Word throws here when no document is open, so the import stops before its dialog.
                 var document = Globals.DrawAddIn.Application.ActiveDocument;
 
                 var fileDialog = new OpenFileDialog()
